@@ -166,7 +166,7 @@ public class BossCtrl : MonoBehaviour
 		else
 		{
 			bool ss;
-			ss = (foot_attb == PlayerDataClass.FootAttrib.ss_snow || foot_attb == PlayerDataClass.FootAttrib.snow);
+			ss = (foot_attb == PlayerDataClass.FootAttrib.JUMP2 || foot_attb == PlayerDataClass.FootAttrib.ACCELERATION);
 			
 			if( ss )
 				tv -= foot_norm * Vector3.Dot(tv,foot_norm);
@@ -339,16 +339,16 @@ public class BossCtrl : MonoBehaviour
 				pst2 = _player.getcstatus2();
 				pac = _player.getActScale();
 				
-				if( pst == PlayerDataClass.Status.jumping && (int)pst2 <= 3 )
+				if( pst == PlayerDataClass.Status.ETC && (int)pst2 <= 3 )
 				{
 					charspeed = Vector3.Cross(dis,_player.getDir());
 					if( _player.getStance() == 1 )
 						charspeed = -charspeed;
 					
 					if( pac > 0.7f )
-						_player.setStatus2(charspeed.y < 0 ? PlayerDataClass.Status2.rev_bump_strong : PlayerDataClass.Status2.fwd_bump_strong);
+						_player.setStatus2(charspeed.y < 0 ? PlayerDataClass.Status2.ROTATE_RIGHT : PlayerDataClass.Status2.ROTATE_LEFT);
 					else if( pac > 0.3f )
-						_player.setStatus2(charspeed.y < 0 ? PlayerDataClass.Status2.rev_bump : PlayerDataClass.Status2.fwd_bump);
+						_player.setStatus2(charspeed.y < 0 ? PlayerDataClass.Status2.DAMAGE_BACK2 : PlayerDataClass.Status2.DAMAGE_FRONT2);
 				}
 
 			}
@@ -361,7 +361,7 @@ public class BossCtrl : MonoBehaviour
 					if( hit_point <= 0 ) GAME.cp_bossslash++;
 				}
 				else 
-					_player.setStatus2(PlayerDataClass.Status2.dodge);
+					_player.setStatus2(PlayerDataClass.Status2.SIT_SLIDE);
 		}
 	}
 	

@@ -158,7 +158,7 @@ public class ItemMine : MonoBehaviour{
             mTf.position = mTf.position + hit.normal*3;
         }
         else{
-            hitFlag = Physics.Raycast(mTf.position,+Vector3.up,out hit,float.PositiveInfinity,GAME.GetFloorMask(end_pos.y));
+            hitFlag = Physics.Raycast(mTf.position,Vector3.up,out hit,float.PositiveInfinity,GAME.GetFloorMask(end_pos.y));
             if(hitFlag){
                 mTf.position = hit.point;
 

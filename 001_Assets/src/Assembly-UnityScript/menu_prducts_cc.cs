@@ -450,7 +450,7 @@ public class menu_prducts_cc : MonoBehaviour
 			Component[] tempList;
 			tempList = rendererlist;
 			int tempLen;
-			tempLen = ((Array)tempList).Length;
+			tempLen = ((System.Array)tempList).Length;
 			while (i < tempLen)
 			{
 				render = tempList[i] as Renderer;

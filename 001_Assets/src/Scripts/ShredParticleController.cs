@@ -94,7 +94,7 @@ public class ShredParticleController : MonoBehaviour {
 	public virtual void exec(PlayerDataClass.Status2 status2, Vector3 padDir, float speedf, bool landed, bool edging, bool isSnow)
 	{
 		edging &= (speedf > 100f);
-		bool flag = (status2 == PlayerDataClass.Status2.Turning || edging) && isSnow;
+		bool flag = (status2 == PlayerDataClass.Status2.SLIDE || edging) && isSnow;
 		float x = Mathf.Abs(padDir.x);
 		if (edging)
 		{

@@ -118,8 +118,8 @@ public class ItemTurbo : MonoBehaviour
             PlayerDataClass.Status2 stat_2 = turbo_char.getcstatus2();
             PlayerDataClass.Status csta = turbo_char.getcstatus();
             if ((stat_2 == PlayerDataClass.Status2.STAT2_MAIN_RUN)
-                || (stat_2 == PlayerDataClass.Status2.STAT2_MAIN_RUNUP)
-                || (stat_2 == PlayerDataClass.Status2.STAT2_MAIN_RUNDOWN))
+                || (stat_2 == PlayerDataClass.Status2.SIT_SLIDE)
+                || (stat_2 == PlayerDataClass.Status2.LANDING))
             {
                 if (csta == PlayerDataClass.Status.STATMAIN_RUNSTAR && turbo_char.getFlag_turbo())
                 {

@@ -36,12 +36,12 @@ public class MissleHit : MonoBehaviour
                     {
                         PlayerDataClass.Status2 cstat_2 = cha.getcstatus2();
                         PlayerDataClass.Status csta =  cha.getcstatus();
-                        if((cstat_2<PlayerDataClass.Status2.STAT2_PLAYER_MISS)
-                            ||(cstat_2>=PlayerDataClass.Status2.STAT2_PLAYER_MISS_CIRCLE)
+                        if((cstat_2<PlayerDataClass.Status2.START)
+                            ||(cstat_2>=PlayerDataClass.Status2.DAMAGE_FALL)
                             ||(csta!=PlayerDataClass.Status.STATMAIN_RUNSTAR))
                         {
                             cha.reset_flag_all();
-                            cha.setStatus2(PlayerDataClass.Status2.STAT2_PLAYER_MISS_DRECT1);
+                            cha.setStatus2(PlayerDataClass.Status2.BLOW_OFF_RISE);
                             cha.setSpeed(Vector3.up*200);
                             cha.setNorm(Vector3.up);
                         }

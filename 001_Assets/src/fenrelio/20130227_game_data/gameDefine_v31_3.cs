@@ -1738,7 +1738,7 @@ public class GameDefine : MonoBehaviour
 			_player[num].setNorm(vector4);
 			_player[num].setFootPos(FX32_MAX);
 			_player[num].setSpeed(vector);
-			_player[num].setStatus2(PlayerDataClass.Status2.AROUND_IN);
+			_player[num].setStatus2(PlayerDataClass.Status2.SLIDE);
 			_player[num].flush_pad_buf();
 			if ((UnityEngine.Object)ai_player[num] != (UnityEngine.Object)null)
 			{
@@ -4372,7 +4372,7 @@ public class GameDefine : MonoBehaviour
 			}
 			else if (_player[i].check_foot_obtaki())
 			{
-				_player[i].setStatus2(PlayerDataClass.Status2.COMEBACK_OUT);
+				_player[i].setStatus2(PlayerDataClass.Status2.COMEBACK);
 				_player[i].fade_out();
 				fade_time[i] = 0f;
 				if (i == user)

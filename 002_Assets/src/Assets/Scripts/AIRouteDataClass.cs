@@ -31,6 +31,11 @@ public class AIRouteDataClass : MonoBehaviour
 	public const int AIPosition_ROUTE = 0x20;
 	public const int AIPosition_TRIC = 0x40;
 	public const int AIPosition_TERM = 0x80;
+	// AIRoute's names: first route (table _a, as AIBoss's 0) and the type bits it tests
+	public const int ROUTE_1 = 0;
+	public const int ROUTE_JUMP = AIPosition_JUMP;
+	public const int ROUTE_DETAIL = AIPosition_GOAL;
+	public const int ROUTE_END = AIPosition_TERM;
 
 	public static AIPosition[] _ai_route_jp_a = new AIPosition[] {
 		new AIPosition(5078.8066f,9472.211f,1260.3452f,1.508301f, AIPosition_NORMAL),

@@ -61,7 +61,7 @@ public class ShotHit : MonoBehaviour
 			Kill();
 
 		if(hit_char){
-			if(shot_stat == PlayerDataClass.Status2.HIT_TO_FOXSP2){
+			if(shot_stat == PlayerDataClass.Status2.MIZUGI_GET){
 				if(age == 0){
 					MissleHit	_mhh = GetComponent("MissleHit") as MissleHit;
 					if(_mhh)
@@ -92,7 +92,7 @@ public class ShotHit : MonoBehaviour
 				hTf.position = hit_char.transform.position;
 				hTf.rotation = _cam.transform.rotation;
 
-				if(shot_stat == PlayerDataClass.Status2.HIT_TO_MALE){
+				if(shot_stat == PlayerDataClass.Status2.PH_FLY){
 					if(age == 0){
 						subChild = transform.Find("conf");
 						subChild.gameObject.SetActiveRecursively(false);
@@ -156,7 +156,7 @@ public class ShotHit : MonoBehaviour
 					}
 					if(!hit_char.getFlagPengies())
 						Kill();
-				}else if(shot_stat == PlayerDataClass.Status2.HIT_TO_CAT){
+				}else if(shot_stat == PlayerDataClass.Status2.CONFUSION){
 					hTf.position = hTf.position - hit_char.transform.forward*5 + hit_char.transform.up*2;
 
 					if(age == 0){
@@ -234,7 +234,7 @@ public class ShotHit : MonoBehaviour
 					}
 					if(hit_char.getcstatus2() != shot_stat)
 						Kill();
-				}else if(shot_stat == PlayerDataClass.Status2.HIT_TO_BOKO2){
+				}else if(shot_stat == PlayerDataClass.Status2.FREEZE){
 					if(age == 0){
 						subChild = transform.Find("hit_in1");
 						goparts = new GameObject[4];
@@ -276,7 +276,7 @@ public class ShotHit : MonoBehaviour
 						if(age > (loopAge+0.8f))
 							Kill();
 					}
-				}else if(shot_stat == PlayerDataClass.Status2.HIT_TO_BOKO4){
+				}else if(shot_stat == PlayerDataClass.Status2.DOWN_SLIDE){
 					hTf.position = hTf.position - hit_char.transform.forward*5 + hit_char.transform.up*2;
 					float	_cr,_cg,_cb,_ca;
 					if(age == 0){
@@ -363,7 +363,7 @@ public class ShotHit : MonoBehaviour
 
 					if(age > 1.5f)
 						Kill();
-				}else if(shot_stat == PlayerDataClass.Status2.HIT_TO_BULLX2){
+				}else if(shot_stat == PlayerDataClass.Status2.ESHOCK){
 					hTf.position -= hit_char.transform.forward*3;
 
 					if(age == 0){
@@ -383,7 +383,7 @@ public class ShotHit : MonoBehaviour
 					}
 					if(hit_char.getcstatus2() != shot_stat)
 						Kill();
-				}else if(shot_stat == PlayerDataClass.Status2.HIT_TO_BG2_2 || shot_stat == PlayerDataClass.Status2.HIT_TO_BG2_3){
+				}else if(shot_stat == PlayerDataClass.Status2.DAMAGE_FRONT || shot_stat == PlayerDataClass.Status2.DAMAGE_BACK){
 					hTf.position = hTf.position - hit_char.transform.forward*5 + hit_char.transform.up*2;
 
 					if(age == 0){

@@ -231,7 +231,7 @@ public	class	AIPlayer : MonoBehaviour
 		slide(rnd);							// コースに這わせる
 
 		//ローリング後ブースト時間
-		if((status2 >= PlayerDataClass.Status2.ROLLING_R_2) && (status2 <= PlayerDataClass.Status2.ROLLING_L_3) && (status == PlayerDataClass.Status.UP))
+		if((status2 >= PlayerDataClass.Status2.ROTATE_RIGHT) && (status2 <= PlayerDataClass.Status2.ROTATE_LEFT) && (status == PlayerDataClass.Status.UP))
 		{
 			roll_after_time = 0;
 		}else
@@ -806,7 +806,7 @@ public	class	AIPlayer : MonoBehaviour
 			//----------------------
 			// ローリング中
 			//----------------------
-			if((status2 > PlayerDataClass.Status2.ROLLING_END) && (status == PlayerDataClass.Status.UP)){
+			if((status2 > PlayerDataClass.Status2.RAIL_SLIDE) && (status == PlayerDataClass.Status.UP)){
 				return;
 			}
 			//----------------------

@@ -2477,7 +2477,9 @@ public class PlayerDataClass
 	public enum Slide             { SLIDE_NORMAL = 0, SLIDE_SIT, SLIDE_MAX};
 
 	// ゲーム状態
-	public enum Status            { STAY, STAND, WALK, RUN, TURN, WALK_TURN, RUN_TURN, ETC};
+	public enum Status            { STAY, STAND, WALK, RUN, TURN, WALK_TURN, RUN_TURN, ETC,
+		REST = STAY, TURNWALK = WALK_TURN, TURNRUN = RUN_TURN, MOVE = ETC,					// PlayerControl
+		UP = ETC, SKATE = ETC, STADIUM = ETC, STATMAIN_RUNSTAR = ETC, DEAD = ETC, GOAL = ETC};	// riding (set by setStatus2): AIPlayer, ShotCtrl, Item*, GameDefine
 	public enum Status2 {
 		DASH,						// ダッシュ					( no saved gauge・・・,)
 		SLIDE,						// 滑降モード				( no saved gauge)
@@ -2535,6 +2537,26 @@ public class PlayerDataClass
 		GLOVE_TRIC4,				//	グローブトリック４		( no saved gauge)
 		UNIQUE_TRIC,				//	ユニークトリック			( no saved gauge)
 		SPECIAL_TRIC,				//	スペシャルトリック		( no saved gauge)
+		// PlayerControl's names, one for each state above (its JUMP is SIT_JUMP)
+		MOVE_DASH = DASH, MOVE = SLIDE, MOVE_EDGE_BACK_L = TOE_EDGE, MOVE_EDGE_BACK_R = HEEL_EDGE, JUMP_RAIL_SLIDE = RAIL_SLIDE,
+		MOVE_ESHOCK = ESHOCK, MOVE_ESHOCK_SLIDE = ESHOCK_SLIDE, MOVE_FREEZE = FREEZE, MOVE_FREEZE_SLIDE = FREEZE_SLIDE, MOVE_CONFUSION = CONFUSION,
+		MOVE_PRESS = PRESS, MOVE_PRESS_LOOP = PRESS_SLIDE, MOVE_WALL_HIT = WALL_HIT, MOVE_WALL_HIT_SLIDE = WALL_HIT_SLIDE,
+		DMG_FRONT_BACK_L = DAMAGE_FRONT, DMG_FRONT_BACK_R = DAMAGE_BACK, MOVE_TOKKAN_SLIDE_R = DAMAGE_FRONT2, MOVE_TOKKAN_SLIDE_L = DAMAGE_BACK2,
+		MOVE_CRASH_SLIDE_L = ROTATE_RIGHT, MOVE_CRASH_SLIDE_R = ROTATE_LEFT, MOVE_ROLL_R = ROLL_FRONT, MOVE_ROLL_L = ROLL_BACK,
+		MOVE_ROLL_SLIDE_R = ROLL_FRONT_SLIDE, MOVE_ROLL_SLIDE_L = ROLL_BACK_SLIDE, MOVE_DOWN_UP_R = DOWN_SLIDE, MOVE_DOWN_UP_L = UP_SLIDE,
+		MOVE_DOWN_UP_SLIDE_R = DOWN_SLIDE_SLIDE, MOVE_DOWN_UP_SLIDE_L = UP_SLIDE_SLIDE, MOVE_SLEEP_SLIDE = SLEEP_SLIDE, MOVE_SLEEP = SLEEP,
+		JUMP_BLOW_LANDING = BLOW_OFF_LANDING, JUMP_FBLOW_LANDING = FBLOW_OFF_LANDING, JUMP_BLOW_RISE = BLOW_OFF_RISE, JUMP_BLOW_PEAK = BLOW_OFF_PEAK,
+		JUMP_BLOW_FALLING = BLOW_OFF_FALL, JUMP_FBLOW_RISE = FBLOW_OFF_RISE, JUMP_FBLOW_PEAK = FBLOW_OFF_PEAK, JUMP_FBLOW_FALLING = FBLOW_OFF_FALL,
+		JUMP_RISING = JUMP, JUMP_FALLING = FALL, JUMP_ROTATE = ROTATE_TRIC, GLOVE_LEFT = GLOVE_TRIC1, GLOVE_RIGHT = GLOVE_TRIC2,
+		GLOVE_SWITCH_UP = GLOVE_TRIC3, GLOVE_SWITCH_DOWN = GLOVE_TRIC4, JUMP_UNIQUE_TRICK = UNIQUE_TRIC, JUMP_SPECIAL_TRICK = SPECIAL_TRIC,
+		NORMAL = SLIDE, FALL_STOP = GOAL, DAMAGE = DAMAGE_FALL, AROUND_OUT = AROUND,			// GameDefine
+		NEUTRAL = SLIDE, JET_NEUTRAL = SIT_JUMP, CHANGE_ACT = CONFUSION,						// AIPlayer
+		EXESHOCK = ESHOCK, KOORI = FREEZE, KONRAN = CONFUSION, MUTEKI = DAMAGE_FALL,			// ShotCtrl (victim states)
+		DOWN_F = DOWN_SLIDE, DOWN_B = UP_SLIDE, DARI_NANAME_F = DAMAGE_FRONT, DARI_NANAME_B = DAMAGE_BACK,
+		GOAL_1 = START, GOAL_5 = COMEBACK,												// ItemFog, ItemInvisible
+		STAT2_MAIN_RUN = SLIDE, STAT2_PLAYER_OTA = WALL_HIT,								// family_course4 ItemTurbo, ItemWall
+		PH_FLY = SPECIAL_TRIC + 1, MIZUGI_GET, REFLECT,									// ShotCtrl/ShotHit effect tags, never a rider state
+		OUYOU, HALF_ROLLING, riderGoofy,												// ShotCtrl, AIPlayer, PlayerMotion tests, never a rider state
 	};
 
 	// 足の属性
@@ -2559,6 +2581,10 @@ public class PlayerDataClass
 		EXTEND_B,					// 予備B
 		NONE,						// 指定なし
 		FOOT_ATTRIB_MAX,			// 指定数
+		NEW = SNOW_NEW, ROTATE = TARU, OFFRAIL = OFFRL, AXEL = ACCELERATION,	// PlayerControl
+		OBSTACLE = GOAL,														// GameDefine (slalom/boss finish)
+		OTHER = ETC, OUT_OF_COURSE = OB,										// AIPlayer
+		CLOUD = FOOT_ATTRIB_MAX + 1, MISSPASSING, JUMP_L, JUMP_R, JUMP_S_L, JUMP_S_R, FA_jump, FA_brake, FA_drift,	// ShotCtrl, AIPlayer, AIRoute tests, never a floor
 	};
 
 	// 壁の属性
@@ -2571,6 +2597,8 @@ public class PlayerDataClass
 		JUMP,						// ジャンプ台等 突き当りが壁でもジャンプできる
 		SNOW,						// 雪の壁
 		WALL_ATTRIB_MAX,
+		NORM = NORMAL, ROT = ROTATE, REF = REFLECT,	// PlayerControl
+		FLOOR = WALL_ATTRIB_MAX + 1,					// PlayerControl: floor mesh met as a wall
 	};
 
 	// ショット

@@ -586,11 +586,11 @@ public class PlayerMotion : MonoBehaviour
 				{
 					motion_playing[54] = false;
 				}
-				if (status2 == PlayerDataClass.Status2.riderSitMin)
+				if (status2 == PlayerDataClass.Status2.SIT_SLIDE)
 				{
 					motion_state[52] = true;
 				}
-				else if (status2 == PlayerDataClass.Status2.riderNmlMin)
+				else if (status2 == PlayerDataClass.Status2.SLIDE)
 				{
 					motion_state[53] = true;
 				}

@@ -1511,7 +1511,7 @@ public class PlayerControl : MonoBehaviour
 						tric_point = 0;
 						tric_point_pending = 0;
 						jumped = true;
-						setStatus2(PlayerDataClass.Status2.JUMP);
+						setStatus2(PlayerDataClass.Status2.SIT_JUMP);
 						_dir = foot_norm;
 						cur_spin_speed = 0;
 						cur_flip_speed = 0;
@@ -1524,7 +1524,7 @@ public class PlayerControl : MonoBehaviour
 				if (!_pad_b)
 				{
 					jumped = true;
-					setStatus2(PlayerDataClass.Status2.JUMP);
+					setStatus2(PlayerDataClass.Status2.SIT_JUMP);
 					if (_pad_left)
 					{
 						cur_spin_speed = stance == 0 ? -player_spin_speed : player_spin_speed;
@@ -1592,7 +1592,7 @@ public class PlayerControl : MonoBehaviour
 				}
 				break;
 
-			case PlayerDataClass.Status2.JUMP:
+			case PlayerDataClass.Status2.SIT_JUMP:
 			case PlayerDataClass.Status2.JUMP_RISING:
 			case PlayerDataClass.Status2.JUMP_FALLING:
 			case PlayerDataClass.Status2.JUMP_ROTATE:
@@ -2662,7 +2662,7 @@ public class PlayerControl : MonoBehaviour
 					calc_pos_sit_slide();
 					break;
 
-				case PlayerDataClass.Status2.JUMP:
+				case PlayerDataClass.Status2.SIT_JUMP:
 					calc_pos_sit_jump();
 					break;
 
@@ -3142,7 +3142,7 @@ public class PlayerControl : MonoBehaviour
 					}
 					break;
 
-				case PlayerDataClass.Status2.JUMP:
+				case PlayerDataClass.Status2.SIT_JUMP:
 					if (grounded)
 					{
 						setStatus2(PlayerDataClass.Status2.LANDING);
@@ -3911,7 +3911,7 @@ public class PlayerControl : MonoBehaviour
 			}
 			else
 			{
-				if (status2 >= PlayerDataClass.Status2.JUMP && status == PlayerDataClass.Status.MOVE)
+				if (status2 >= PlayerDataClass.Status2.SIT_JUMP && status == PlayerDataClass.Status.MOVE)
 				{
 					if (ftouch_auto)
 					{
@@ -4353,7 +4353,7 @@ public class PlayerControl : MonoBehaviour
 					break;
 				}
 
-				case PlayerDataClass.Status2.JUMP:
+				case PlayerDataClass.Status2.SIT_JUMP:
 				{
 					_one = GameDefine.SE_JUMP_N;
 					break;
@@ -4424,7 +4424,7 @@ public class PlayerControl : MonoBehaviour
 	{
 		float _height;
 		_height = pTf.position.y - foot_pos0;
-		if (status2 >= PlayerDataClass.Status2.JUMP && status == PlayerDataClass.Status.MOVE && !(act_scale0 <= 0.9f) && !(_height <= 200))
+		if (status2 >= PlayerDataClass.Status2.SIT_JUMP && status == PlayerDataClass.Status.MOVE && !(act_scale0 <= 0.9f) && !(_height <= 200))
 		{
 			GAME.showBigAir = true;
 			isBigAirLanding = true;
@@ -4811,7 +4811,7 @@ public class PlayerControl : MonoBehaviour
 		}
 		else
 		{
-			if (status2 >= PlayerDataClass.Status2.JUMP)
+			if (status2 >= PlayerDataClass.Status2.SIT_JUMP)
 			{
 				setStatus2(PlayerDataClass.Status2.DAMAGE_FALL);
 				if (control_no == GAME.user)
@@ -4926,7 +4926,7 @@ public class PlayerControl : MonoBehaviour
 				{
 					if (wall_attb == PlayerDataClass.WallAttrib.ROT)
 					{
-						if (status2 >= PlayerDataClass.Status2.JUMP)
+						if (status2 >= PlayerDataClass.Status2.SIT_JUMP)
 						{
 							setStatus2(PlayerDataClass.Status2.DAMAGE_FALL);
 							if (control_no == GAME.user)
@@ -5348,7 +5348,7 @@ public class PlayerControl : MonoBehaviour
 					break;
 				}
 
-				case PlayerDataClass.Status2.JUMP:
+				case PlayerDataClass.Status2.SIT_JUMP:
 				{
 					motion_state[41] = true;
 					break;
@@ -5980,7 +5980,7 @@ public class PlayerControl : MonoBehaviour
 		pstatus2 = status2;
 		setCstatus(PlayerDataClass.Status.MOVE);
 		status2 = _status;
-		if (status2 == PlayerDataClass.Status2.MOVE_WALL_HIT || status2 == PlayerDataClass.Status2.JUMP_BLOW_PEAK || status2 == PlayerDataClass.Status2.MOVE_SLEEP_SLIDE || status2 == PlayerDataClass.Status2.MOVE_DOWN_UP_SLIDE_L || status2 == PlayerDataClass.Status2.MOVE_PRESS || status2 == PlayerDataClass.Status2.MOVE_ROLL_R || status2 == PlayerDataClass.Status2.MOVE_ROLL_L || status2 == PlayerDataClass.Status2.DMG_FRONT_BACK_L || status2 == PlayerDataClass.Status2.DMG_FRONT_BACK_R || status2 == PlayerDataClass.Status2.DAMAGE_FALL || status2 == PlayerDataClass.Status2.JUMP || status2 == PlayerDataClass.Status2.MOVE_WALL_HIT_SLIDE || status2 == PlayerDataClass.Status2.JUMP_UNIQUE_TRICK || status2 == PlayerDataClass.Status2.JUMP_SPECIAL_TRICK)
+		if (status2 == PlayerDataClass.Status2.MOVE_WALL_HIT || status2 == PlayerDataClass.Status2.JUMP_BLOW_PEAK || status2 == PlayerDataClass.Status2.MOVE_SLEEP_SLIDE || status2 == PlayerDataClass.Status2.MOVE_DOWN_UP_SLIDE_L || status2 == PlayerDataClass.Status2.MOVE_PRESS || status2 == PlayerDataClass.Status2.MOVE_ROLL_R || status2 == PlayerDataClass.Status2.MOVE_ROLL_L || status2 == PlayerDataClass.Status2.DMG_FRONT_BACK_L || status2 == PlayerDataClass.Status2.DMG_FRONT_BACK_R || status2 == PlayerDataClass.Status2.DAMAGE_FALL || status2 == PlayerDataClass.Status2.SIT_JUMP || status2 == PlayerDataClass.Status2.MOVE_WALL_HIT_SLIDE || status2 == PlayerDataClass.Status2.JUMP_UNIQUE_TRICK || status2 == PlayerDataClass.Status2.JUMP_SPECIAL_TRICK)
 		{
 			motion_play_pass = true;
 		}
