@@ -1,4 +1,4 @@
-// Plain stand-in of the Unity engine: built-in components (renderers, camera, audio, particles, colliders)
+// Plain stand-in of the Unity engine: built-in components (renderers, camera, audio, particles)
 using System;
 
 namespace UnityEngine
@@ -67,35 +67,5 @@ namespace UnityEngine
 	public class ParticleAnimator : Component
 	{
 		public Color[] colorAnimation = new Color[5];
-	}
-
-	public class Collider : Component { }
-
-	public class SphereCollider : Collider
-	{
-		public float radius = 0.5f;
-	}
-
-	public class BoxCollider : Collider
-	{
-		public Vector3 center, size = Vector3.one;
-	}
-
-	public class CharacterController : Collider
-	{
-		public float radius = 0.5f, height = 2f;
-
-		// No collision geometry yet: the move is taken whole and touches nothing.
-		public CollisionFlags Move(Vector3 motion)
-		{
-			transform.position += motion;
-			return CollisionFlags.None;
-		}
-	}
-
-	public class ControllerColliderHit
-	{
-		public Collider collider;
-		public Vector3 normal;
 	}
 }

@@ -53,6 +53,7 @@ namespace UnityEngine
 			Each("Update");
 			foreach (Coroutine c in coroutines.ToArray()) if (!c.done && (c.owner.Dead || c.frame != Time.frameCount && (c.waitFor == null || c.waitFor.done) && Time.time >= c.wakeAt)) Step(c);
 			coroutines.RemoveAll(c => c.done);
+			Physics.Triggers();
 			Each("LateUpdate");
 			GUI.Clear();
 			Each("OnGUI");
@@ -145,6 +146,14 @@ namespace UnityEngine
 		{
 			MethodInfo m = c is MonoBehaviour ? Method(c.GetType(), name) : null;
 			if (m != null) Invoke(m, c, value);
+		}
+
+		// Physics messages go to every script of the object, enabled or not; errors are reported as below.
+		internal static void Notify(GameObject g, string name, object value)
+		{
+			foreach (Component c in g.components.ToArray())
+				try { Send(c, name, value); }
+				catch (Exception e) { Error(e, c.GetType().Name + "." + name); }
 		}
 
 		// As in Unity, an exception in a message is reported and the loop goes on.

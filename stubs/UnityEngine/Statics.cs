@@ -1,4 +1,4 @@
-// Plain stand-in of the Unity engine: Time, Application, Screen, Debug, RenderSettings, Physics
+// Plain stand-in of the Unity engine: Time, Application, Screen, Debug, RenderSettings
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -46,21 +46,5 @@ namespace UnityEngine
 		public static Color fogColor, ambientLight;
 		public static float fogDensity, fogStartDistance, fogEndDistance;
 		public static Material skybox;
-	}
-
-	public struct RaycastHit
-	{
-		public Vector3 point, normal;
-		public Collider collider;
-	}
-
-	public class Physics
-	{
-		// No collision geometry yet: nothing is hit.
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask)
-		{
-			hitInfo = new RaycastHit();
-			return false;
-		}
 	}
 }
