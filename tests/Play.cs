@@ -27,10 +27,25 @@ public static class Play
 
 	public static IEnumerable<string> Errors { get { return Output.Where(l => l.StartsWith("error:")); } }
 
-	// Taps the centre of the first texture or button drawn under that name.
-	public static void Tap(string name)
+	// Taps the first (or nth) texture or button drawn under that name, at its centre or, where other
+	// drawings overlap it (placeholder art), at the point of it on screen that the fewest others cover.
+	public static void Tap(string name, int nth = 0)
 	{
-		GUI.Record r = GUI.Drawn.First(d => d.text == name || d.text.EndsWith("/" + name));
-		Do($"tap {r.rect.x + r.rect.width / 2} {Screen.height - (r.rect.y + r.rect.height / 2)}");
+		GUI.Record r = GUI.Drawn.Where(d => d.text == name || d.text.EndsWith("/" + name)).ElementAt(nth);
+		float cx = r.rect.x + r.rect.width / 2, cy = r.rect.y + r.rect.height / 2;
+		Vector2 p = Enumerable.Range(0, 81)
+			.Select(i => new Vector2(r.rect.x + r.rect.width * (i % 9 + 0.5f) / 9, r.rect.y + r.rect.height * (i / 9 + 0.5f) / 9))
+			.Where(q => q.x < Screen.width && q.y < Screen.height)
+			.OrderBy(q => GUI.Drawn.Count(d => d != r && d.rect.Contains(q)))
+			.ThenBy(q => System.Math.Abs(q.x - cx) + System.Math.Abs(q.y - cy)).First();
+		Do($"tap {p.x} {Screen.height - p.y}");
 	}
+
+	// Taps each item by name and waits out its blink, the confirm delay or the next screen's slide-in.
+	public static void Steps(params string[] names)
+	{
+		foreach (string name in names) { Tap(name); Do("wait 45"); }
+	}
+
+	public static bool Drawn(string name) { return GUI.Drawn.Any(d => d.text.EndsWith("/" + name)); }
 }
