@@ -14,10 +14,6 @@ public class menu_prducts_sc : MonoBehaviour
 
 	private float sdp = 1;
 
-	private int currentH;
-
-	private int currentW;
-
 	private float ht;
 
 	private float wt;
@@ -49,8 +45,6 @@ public class menu_prducts_sc : MonoBehaviour
 			wt = Screen.width;
 		}
 		sdp = targetWidth / wt;
-		currentH = (int)ht;
-		currentW = (int)wt;
 		ht = ht * sdp;
 		wt = wt * sdp;
 		int buytype = 0;
@@ -104,6 +98,8 @@ public class menu_prducts_sc : MonoBehaviour
 		float selY = ht / 2 - _base.bg_image.height / 2 + 2;
 		int charnum;
 		int store;
+		float itemX;
+		float itemY;
 		i = 0;
 		for (; i < menuN; i++)
 		{
@@ -145,11 +141,13 @@ public class menu_prducts_sc : MonoBehaviour
 				_base.menu_items[i].gotomenu = menu_control_script.WHICH_MENU_NULLBEEP;
 			}
 			_base.menu_items[i].selBox = selboxtmp;
-			_base.menu_items[i].onTexRect = fixSize(x + 2 + i % 3 * (_base.menu_items[0].onTex.width + 2), selY + i / 3 * (_base.menu_items[0].onTex.height + 2), _base.menu_items[0].onTex.width, _base.menu_items[0].onTex.height);
+			itemX = x + 2 + i % 3 * (_base.menu_items[0].onTex.width + 2);
+			itemY = selY + i / 3 * (_base.menu_items[0].onTex.height + 2);
+			_base.menu_items[i].onTexRect = fixSize(itemX, itemY, _base.menu_items[0].onTex.width, _base.menu_items[0].onTex.height);
 			if (store == 2)
 			{
 				_base.decal_items[i].tex = Resources.Load("menu/image/bi/decal/sps_25") as Texture;
-				_base.decal_items[i].rec = fixSize(x + 2 + i % 3 * (_base.menu_items[0].onTex.width + 2), selY + i / 3 * (_base.menu_items[0].onTex.height + 2), _base.decal_items[i].tex.width, _base.decal_items[i].tex.height);
+				_base.decal_items[i].rec = fixSize(itemX, itemY, _base.decal_items[i].tex.width, _base.decal_items[i].tex.height);
 			}
 		}
 		_base.SetInfoForResWide(false, false);
