@@ -81,6 +81,9 @@ public static class Program
 			foreach (GUI.Record r in GUI.Drawn)
 				Console.WriteLine($"  {r.kind} {r.text} at ({r.rect.x:0},{r.rect.y:0},{r.rect.width:0},{r.rect.height:0})");
 			break;
+		case "show":
+			Show(cmd[1], cmd[2], cmd[3]);
+			break;
 		case "prefs":
 			foreach (KeyValuePair<string, string> kv in PlayerPrefs.All())
 				Console.WriteLine($"  {kv.Key} = {kv.Value}");
@@ -89,5 +92,17 @@ public static class Program
 			Console.WriteLine("unknown command: " + string.Join(" ", cmd));
 			break;
 		}
+	}
+
+	// show OBJECT COMPONENT FIELD: a public field as the inspector shows it, arrays element by element.
+	static void Show(string obj, string component, string field)
+	{
+		GameObject go = GameObject.Find(obj);
+		Component c = go ? go.GetComponent(component) : null;
+		System.Reflection.FieldInfo f = c ? c.GetType().GetField(field) : null;
+		if (f == null) { Console.WriteLine($"  no {obj} {component}.{field}"); return; }
+		object v = f.GetValue(c);
+		if (v is Array a) for (int i = 0; i < a.Length; i++) Console.WriteLine($"  {obj} {component}.{field}[{i}] = {a.GetValue(i)}");
+		else Console.WriteLine($"  {obj} {component}.{field} = {v}");
 	}
 }

@@ -48,8 +48,9 @@ public static class Scenes
 			end.backDrop = Blank<Texture>("ending_backdrop");
 			end.touchTex = Blank<Texture>("touch_text");
 			return true;
+		default:
+			return GameScenes.Build(name);
 		}
-		return false;
 	}
 
 	// The SDK controllers live across scenes (DontDestroyOnLoad); a second copy destroys itself, as in Unity.
