@@ -13,6 +13,7 @@ public class RoundTests
 	static void StartAt(string scene, params string[] prefs)
 	{
 		Play.Start("StartMenu");
+		GameDefine.IsPaused = false;
 		foreach (string kv in prefs) PlayerPrefs.SetString(kv.Split('=')[0], kv.Split('=')[1]);
 		Engine.LoadScene(scene);
 	}
@@ -23,8 +24,12 @@ public class RoundTests
 		Assert.True(done());
 	}
 
-	// The world tour's first stage (grade C, race in JP), entered from the game-entry screen.
+	// The world tour's first stage (grade C, race in JP, top three go on), entered from the game-entry screen.
 	static readonly string[] race = { "CHAR_SET=0", "CLASS_TYPE=2", "WHICH_WT=0", "STAGE_SET=0", "ENTER_SET=0" };
+	static readonly string[] raceScene = race.Concat(new[] { "GAME_MODE=3", "GAME_COURSE=jp" }).ToArray();
+
+	// The next-stage screen's two choices (next or retry, exit), as its touch rectangles lie on a 960x640 screen.
+	const string first = "tap 480 432", second = "tap 480 272";
 
 	[Fact]
 	public void WorldTourStageFromTheMenuCountsDownAndPlays()
@@ -36,6 +41,90 @@ public class RoundTests
 		Until(() => Game.smoothFollow.introState == 3);
 		Until(() => Game.status == GameDefine.STATUS_ONPLAY, 200);
 		Assert.Equal(4, Game._player.Length);
+		Assert.Empty(Play.Errors);
+	}
+
+	[Fact]
+	public void PauseResumesRetriesAndExitsAndWritesTheSoundToggles()
+	{
+		StartAt("game_jp_course", raceScene);
+		Until(() => Game.status == GameDefine.STATUS_ONPLAY);
+		Play.Do("key Escape", "wait 1");
+		Assert.True(GameDefine.IsPaused);
+		Play.Tap("sound_on");
+		Play.Tap("bgm_on");
+		Assert.Equal("OFF", PlayerPrefs.GetString("SOUND_ENABLE"));
+		Assert.Equal("OFF", PlayerPrefs.GetString("BGM_ENABLE"));
+		Play.Tap("resume");
+		Play.Tap("resume_on");
+		Assert.False(GameDefine.IsPaused);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(Drawn("img/pause/bg"));
+		Rect pause = GameObject.Find("guifront").GetComponent<SpriteOverlay>().pauseButton;
+		Play.Do($"tap {pause.x + pause.width / 2} {Screen.height - pause.y - pause.height / 2}");
+		Play.Do("wait 1");
+		Play.Tap("retry");
+		Play.Tap("retry_on");
+		Assert.Equal(GameDefine.STATUS_START, Game.status);
+		Assert.False(GameDefine.IsPaused);
+		Until(() => Game.status == GameDefine.STATUS_ONPLAY);
+		Play.Do("key Escape", "wait 1");
+		Play.Tap("exit");
+		Play.Tap("exit_on");
+		Assert.Equal("StartMenu", Engine.LoadedLevel);
+		Assert.Empty(Play.Errors);
+	}
+
+	// The start grid is drawn at random: seed 9 puts the user in front, so the finish key leaves the user first.
+	[Fact]
+	public void RaceFinishedWithTheKeyShowsResultRankCeremonyAndGoesOnToTheNextStage()
+	{
+		UnityEngine.Random.seed = 9;
+		StartAt("game_jp_course", raceScene);
+		PlayerPrefs.SetInt("SHOP_BRD_00_01", 2);
+		PlayerPrefs.SetString("BDLVL_TYPE", "1");
+		Until(() => Game.status == GameDefine.STATUS_ONPLAY);
+		Play.Do("key C");
+		Until(() => Drawn("img/bg/cps_bggree_0"));
+		Play.Do("wait 10");
+		Assert.Equal(0, Game.cp_rankp[0]);
+		Assert.True(Drawn("img/char/tchar_5"));	// first place: 15000 points
+		Play.Do("tap 480 320");
+		Until(() => Drawn("img/bg/rnm_bg0_0"));
+		Assert.Equal(0, Game.ranking);
+		Assert.Equal(0, PlayerPrefs.GetInt("RANK_eb_00__CHR_1"));
+		Play.Do("wait 10", "tap 480 320", "wait 10");
+		Assert.Equal(GameDefine.STATUS_COMMENDATION, Game.status);
+		Until(() => Drawn("img/wtresult/wts_bg"));
+		Assert.Equal(1, PlayerPrefs.GetInt("AWARD_1_0"));	// won with Slash
+		Assert.Equal(20, PlayerPrefs.GetInt("SHOP_BRD_LIMIT_00_01"));	// the board's wear counted
+		Assert.Equal(1, PlayerPrefs.GetInt("WT_RESULT"));
+		Play.Do("wait 10", first, first, "wait 40");
+		Assert.Equal("menu_stage", Engine.LoadedLevel);
+		Assert.Equal("1", PlayerPrefs.GetString("STAGE_SET"));
+		Assert.Equal(1, PlayerPrefs.GetInt("PASS_STAGE"));
+		Assert.Empty(Play.Errors);
+	}
+
+	// Grade C stage 3: slalom in HK, 15 s on the clock and 3000 points to clear.
+	[Fact]
+	public void SlalomOutOfTimeFailsAndOffersRetryAndExit()
+	{
+		StartAt("game_hk_slalom", "CHAR_SET=2", "CLASS_TYPE=2", "WHICH_WT=0", "STAGE_SET=2", "ENTER_SET=0", "GAME_MODE=1", "GAME_COURSE=hk");
+		Until(() => Game.status == GameDefine.STATUS_ONPLAY);
+		Until(() => Game.result != GameDefine.RESULT_YET);
+		Assert.Equal(GameDefine.RESULT_FAILED, Game.result);
+		Assert.Equal(0f, Game.cp_timeleft);
+		Until(() => Drawn("img/bg/cps_bgsl_0"));
+		Play.Do("wait 10", "tap 480 320");
+		Until(() => Drawn("img/bg/rnm_bg0_0"));
+		Assert.Equal(-1, Game.ranking);
+		Play.Do("wait 10", "tap 480 320");
+		Until(() => Drawn("img/lang/jp/wtresult/retry_off"));
+		Assert.True(Drawn("img/lang/jp/wtresult/exit_off"));
+		Play.Do(first, first, "wait 40");
+		Assert.Equal("game_hk_slalom", Engine.LoadedLevel);
+		Assert.Equal(GameDefine.STATUS_START, Game.status);
 		Assert.Empty(Play.Errors);
 	}
 }
