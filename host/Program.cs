@@ -39,7 +39,7 @@ public static class Program
 		return 0;
 	}
 
-	// Loads the first scene; a scene the host does not have (a game scene before the round issue) stops the run.
+	// Loads the first scene; a scene the host does not have stops the run.
 	public static void Start(string scene)
 	{
 		stopped = false;

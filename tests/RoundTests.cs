@@ -127,4 +127,88 @@ public class RoundTests
 		Assert.Equal(GameDefine.STATUS_START, Game.status);
 		Assert.Empty(Play.Errors);
 	}
+
+	// Grade B stage 2 (boss battle in JP) and grade C stage 5 (trick match in CH), ended with the finish key.
+	[Theory]
+	[InlineData("game_jp_boss", "CLASS_TYPE=1", "STAGE_SET=1", "GAME_MODE=2", "img/bg/cps_bgbb_0")]
+	[InlineData("game_ch_trickm", "CLASS_TYPE=2", "STAGE_SET=4", "GAME_MODE=4", "img/bg/cps_bggree_0")]
+	public void BossBattleAndTrickMatchEndThroughTheirOwnResultScreens(string scene, string grade, string stage, string mode, string screen)
+	{
+		StartAt(scene, "CHAR_SET=1", "WHICH_WT=0", "ENTER_SET=0", grade, stage, mode);
+		Until(() => Game.status == GameDefine.STATUS_ONPLAY);
+		Play.Do("key C");
+		Until(() => Drawn(screen));
+		Play.Do("wait 10", "tap 480 320");
+		Until(() => Drawn("img/bg/rnm_bg0_0"));
+		Play.Do("wait 10", "tap 480 320");
+		Until(() => Drawn("img/lang/jp/wtresult/retry_off"));
+		Play.Do(second, second, "wait 40");
+		Assert.Equal("StartMenu", Engine.LoadedLevel);
+		Assert.Empty(Play.Errors);
+	}
+
+	[Fact]
+	public void EndingShowsTheCreditsAndReturnsToTheTitle()
+	{
+		StartAt("Ending", "CHAR_SET=3");
+		Play.Do("wait 60");
+		Assert.True(Drawn("img/wtour/end/ed_bg3"));
+		Assert.Contains(GUI.Drawn, d => d.text.StartsWith("img/char/char_") && d.rect.x < Screen.width);
+		Play.Do("tap 480 320", "wait 30");
+		Assert.Equal("Ending", Engine.LoadedLevel);
+		Play.Do("wait 120", "tap 480 320", "wait 60");
+		Assert.Equal("StartMenu", Engine.LoadedLevel);
+		Assert.Empty(Play.Errors);
+	}
+
+	// Seed 6 puts the user at the back of the grid: fourth misses the stage's top three.
+	[Fact]
+	public void RaceBelowTheStageRankOffersRetryInsteadOfNext()
+	{
+		UnityEngine.Random.seed = 6;
+		StartAt("game_jp_course", raceScene);
+		Until(() => Game.status == GameDefine.STATUS_ONPLAY);
+		Play.Do("key C");
+		Until(() => Drawn("img/bg/cps_bggree_0"));
+		Assert.Equal(3, Game.cp_rankp[0]);
+		Play.Do("wait 10", "tap 480 320");
+		Until(() => Drawn("img/bg/rnm_bg0_0"));
+		Play.Do("wait 10", "tap 480 320");
+		Until(() => Drawn("img/lang/jp/wtresult/retry_off"));
+		Assert.Equal(0, PlayerPrefs.GetInt("WT_RESULT"));
+		Assert.Equal(0, PlayerPrefs.GetInt("AWARD_1_0"));
+		Assert.Equal("0", PlayerPrefs.GetString("STAGE_SET"));
+	}
+
+	// The race ranking keeps the four best times: a run of about 0.1 s goes in second, the slowest drops out.
+	[Fact]
+	public void RankingPutsTheRunInPlaceAndKeepsFour()
+	{
+		StartAt("game_jp_course", raceScene);
+		int[] times = { 5, 500, 1000, 3000 };
+		for (int i = 0; i < 4; i++) {
+			PlayerPrefs.SetInt("RANK_eb_00__CHR_" + (i + 1), 5);
+			PlayerPrefs.SetInt("RANK_eb_00__TIME_" + (i + 1), times[i]);
+		}
+		Until(() => Game.status == GameDefine.STATUS_ONPLAY);
+		Play.Do("key C");
+		Until(() => Drawn("img/bg/cps_bggree_0"));
+		Play.Do("wait 10", "tap 480 320");
+		Until(() => Drawn("img/bg/rnm_bg0_0"));
+		Assert.Equal(1, Game.ranking);
+		Assert.Equal(0, PlayerPrefs.GetInt("RANK_eb_00__CHR_2"));
+		Assert.InRange(PlayerPrefs.GetInt("RANK_eb_00__TIME_2"), 6, 499);
+		Assert.Equal(new[] { 5, 500, 1000 }, new[] { 1, 3, 4 }.Select(i => PlayerPrefs.GetInt("RANK_eb_00__TIME_" + i)));
+	}
+
+	// FieldMan with fog turned off (nothing in the menus writes SETTING_FOG, but FieldMan reads it)
+	[Fact]
+	public void FogTurnedOffPlaysWithoutErrors()
+	{
+		StartAt("game_jp_course", raceScene.Concat(new[] { "SETTING_FOG=OFF" }).ToArray());
+		Until(() => Game.status == GameDefine.STATUS_ONPLAY);
+		Play.Do("wait 30");
+		Assert.False(RenderSettings.fog);
+		Assert.Empty(Play.Errors);
+	}
 }

@@ -187,7 +187,8 @@ public class FieldMan : MonoBehaviour {
 					skyboxIX = 0;
 				}
 			}
-			SetupFog ();
+			if (enableFog)
+				SetupFog ();
 			int num_models = course_prop.num_models;
 			float[] model_range_highs = course_prop.model_range_highs;
 			float[] model_range_lows = course_prop.model_range_lows;
