@@ -14,7 +14,7 @@ public static class GameScenes
 		(typeof(ItemParachute), ""), (typeof(ItemFog), "fog_cld/sp1_1 fog_cld/sp1_2 fog_cld/sp1_3 fog_cld/sp1_4"),
 		(typeof(ItemInvisible), "inv_cld/sp1_1 inv_cld/sp1_2 inv_cld/sp1_3 inv_cld/sp1_4"), (typeof(ItemNitro), "nitrocenter"),
 		(typeof(ItemSleep), "sp1 sp2 sp3 sleep_cld/sp1_1 sleep_cld/sp1_2 sleep_cld/sp1_3 sleep_cld/sp1_4"),
-		(typeof(ItemTurbo), "turbocenter"), (typeof(ItemTon), ""), (typeof(EffectCtrl), "") };
+		(typeof(ItemTurbo), "turbocenter"), (typeof(ItemTon), "") };
 
 	// Children of the hit effect of each shot type (LB FB IN SW SH MI PN SB), as ShotHit finds them
 	static readonly string[] hits = {
@@ -74,17 +74,17 @@ public static class GameScenes
 		level.AddComponent<WorldTourData>();
 		for (int i = 0; i < 3; i++) Child(level, "sound" + i, typeof(AudioSource));
 		game.rank = new RankTmp[] { new RankTmp(), new RankTmp(), new RankTmp(), new RankTmp() };
-		GameObject[][] pools = new GameObject[items.Length][];
-		for (int k = 0; k < items.Length; k++) {
+		GameObject[][] pools = new GameObject[items.Length + 1][];
+		for (int k = 0; k <= items.Length; k++) {
 			pools[k] = new GameObject[4];
 			for (int i = 0; i < 4; i++) {
-				GameObject item = Child(level, "item_pool/" + items[k].Item1.Name + i, typeof(ItemIFace), items[k].Item1);
-				Children(item, items[k].Item2);
-				pools[k][i] = item;
+				if (k == items.Length) { pools[k][i] = Child(level, "item_pool/ex" + i, typeof(EffectCtrl)); continue; }
+				pools[k][i] = Child(level, "item_pool/" + items[k].Item1.Name + i, typeof(ItemIFace), items[k].Item1);
+				Children(pools[k][i], items[k].Item2);
 			}
 		}
 		game.chutes = pools[0]; game.fogs = pools[1]; game.invisibles = pools[2]; game.nitros = pools[3];
-		game.sleeps = pools[4]; game.turbos = pools[5]; game.tons = pools[6]; game.exs = pools[7];
+		game.sleeps = pools[4]; game.turbos = pools[5]; game.tons = pools[6]; game.exs = pools[7];	// exs: the mark over a shot's target
 		game.mines = new GameObject[10]; game.walls = new GameObject[10]; game.smhits = new GameObject[10];	// filled from Resources when used
 		GameObject reflect = Child(level, "shot_pool/reflect", typeof(ShotHit));
 		Child(reflect, "ball");
