@@ -6,7 +6,6 @@ using Xunit;
 public class RoundTests
 {
 	static GameDefine Game { get { return GameObject.Find("level").GetComponent<GameDefine>(); } }
-	static GameSystem Sys { get { return GameObject.Find("level").GetComponent<GameSystem>(); } }
 	static bool Drawn(string name) { return GUI.Drawn.Any(d => d.text == name); }
 
 	// The host started at a scene with these prefs (KEY=VALUE, strings), as after the menu set them.
@@ -22,6 +21,13 @@ public class RoundTests
 	{
 		for (int i = 0; i < frames && !done(); i++) Play.Do("wait 1");
 		Assert.True(done());
+	}
+
+	// Waits for a result or ranking screen and closes it with a tap once it has slid in.
+	static void Close(string screen)
+	{
+		Until(() => Drawn(screen));
+		Play.Do("wait 10", "tap 480 320");
 	}
 
 	// The world tour's first stage (grade C, race in JP, top three go on), entered from the game-entry screen.
@@ -41,6 +47,7 @@ public class RoundTests
 		Until(() => Game.smoothFollow.introState == 3);
 		Until(() => Game.status == GameDefine.STATUS_ONPLAY, 200);
 		Assert.Equal(4, Game._player.Length);
+		Assert.Equal(0f, GameObject.Find("guieffect").GetComponent<SpriteEffect>().alpha);	// faded in from white
 		Assert.Empty(Play.Errors);
 	}
 
@@ -89,11 +96,11 @@ public class RoundTests
 		Play.Do("wait 10");
 		Assert.Equal(0, Game.cp_rankp[0]);
 		Assert.True(Drawn("img/char/tchar_5"));	// first place: 15000 points
-		Play.Do("tap 480 320");
-		Until(() => Drawn("img/bg/rnm_bg0_0"));
+		Close("img/bg/cps_bggree_0");
+		Close("img/bg/rnm_bg0_0");
 		Assert.Equal(0, Game.ranking);
 		Assert.Equal(0, PlayerPrefs.GetInt("RANK_eb_00__CHR_1"));
-		Play.Do("wait 10", "tap 480 320", "wait 10");
+		Play.Do("wait 10");
 		Assert.Equal(GameDefine.STATUS_COMMENDATION, Game.status);
 		Until(() => Drawn("img/wtresult/wts_bg"));
 		Assert.Equal(1, PlayerPrefs.GetInt("AWARD_1_0"));	// won with Slash
@@ -115,11 +122,9 @@ public class RoundTests
 		Until(() => Game.result != GameDefine.RESULT_YET);
 		Assert.Equal(GameDefine.RESULT_FAILED, Game.result);
 		Assert.Equal(0f, Game.cp_timeleft);
-		Until(() => Drawn("img/bg/cps_bgsl_0"));
-		Play.Do("wait 10", "tap 480 320");
-		Until(() => Drawn("img/bg/rnm_bg0_0"));
+		Close("img/bg/cps_bgsl_0");
+		Close("img/bg/rnm_bg0_0");
 		Assert.Equal(-1, Game.ranking);
-		Play.Do("wait 10", "tap 480 320");
 		Until(() => Drawn("img/lang/jp/wtresult/retry_off"));
 		Assert.True(Drawn("img/lang/jp/wtresult/exit_off"));
 		Play.Do(first, first, "wait 40");
@@ -137,10 +142,8 @@ public class RoundTests
 		StartAt(scene, "CHAR_SET=1", "WHICH_WT=0", "ENTER_SET=0", grade, stage, mode);
 		Until(() => Game.status == GameDefine.STATUS_ONPLAY);
 		Play.Do("key C");
-		Until(() => Drawn(screen));
-		Play.Do("wait 10", "tap 480 320");
-		Until(() => Drawn("img/bg/rnm_bg0_0"));
-		Play.Do("wait 10", "tap 480 320");
+		Close(screen);
+		Close("img/bg/rnm_bg0_0");
 		Until(() => Drawn("img/lang/jp/wtresult/retry_off"));
 		Play.Do(second, second, "wait 40");
 		Assert.Equal("StartMenu", Engine.LoadedLevel);
@@ -169,11 +172,9 @@ public class RoundTests
 		StartAt("game_jp_course", raceScene);
 		Until(() => Game.status == GameDefine.STATUS_ONPLAY);
 		Play.Do("key C");
-		Until(() => Drawn("img/bg/cps_bggree_0"));
+		Close("img/bg/cps_bggree_0");
 		Assert.Equal(3, Game.cp_rankp[0]);
-		Play.Do("wait 10", "tap 480 320");
-		Until(() => Drawn("img/bg/rnm_bg0_0"));
-		Play.Do("wait 10", "tap 480 320");
+		Close("img/bg/rnm_bg0_0");
 		Until(() => Drawn("img/lang/jp/wtresult/retry_off"));
 		Assert.Equal(0, PlayerPrefs.GetInt("WT_RESULT"));
 		Assert.Equal(0, PlayerPrefs.GetInt("AWARD_1_0"));
@@ -192,8 +193,7 @@ public class RoundTests
 		}
 		Until(() => Game.status == GameDefine.STATUS_ONPLAY);
 		Play.Do("key C");
-		Until(() => Drawn("img/bg/cps_bggree_0"));
-		Play.Do("wait 10", "tap 480 320");
+		Close("img/bg/cps_bggree_0");
 		Until(() => Drawn("img/bg/rnm_bg0_0"));
 		Assert.Equal(1, Game.ranking);
 		Assert.Equal(0, PlayerPrefs.GetInt("RANK_eb_00__CHR_2"));
