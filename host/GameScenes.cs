@@ -99,7 +99,8 @@ public static class GameScenes
 		}
 	}
 
-	// "course" (FieldMan, the podium), the course root "0<field>" with its models, the sky box and the collision meshes.
+	// "course" (FieldMan, the podium), the course root "0<field>" with its models, the sky box and the collision meshes
+	// (the floor's: one wide flat box of snow on the layer every floor mask has).
 	static void Course(int field)
 	{
 		GameObject course = new GameObject("course");
@@ -119,7 +120,9 @@ public static class GameScenes
 		}
 		GameObject sky = new GameObject("sky");
 		foreach (string side in new[] { "top", "bottom", "side" }) Child(sky, side, typeof(MeshRenderer));
-		new GameObject("colmodel_floor");
+		GameObject floor = Child(new GameObject("colmodel_floor"), "floor", typeof(BoxCollider), typeof(MeshRenderer), typeof(CourseFloor));
+		floor.layer = 8;
+		floor.GetComponent<MeshRenderer>().material = new Material { name = "_SNOW" };
 		new GameObject("colmodel_wall");
 	}
 
@@ -129,5 +132,21 @@ public static class GameScenes
 		go.AddComponent<SpriteManager>();
 		go.AddComponent(script);
 		return go;
+	}
+}
+
+// The stand-in course's floor: once the round has placed its riders (and the boss), a flat box 100000 wide just under the lowest of them.
+public class CourseFloor : MonoBehaviour
+{
+	void Update()
+	{
+		GameDefine game = GameObject.Find("level").GetComponent<GameDefine>();
+		if (game._player == null || game._player.Length == 0 || !game._player[0]) return;
+		Vector3 at = game._player[0].transform.position;
+		foreach (PlayerControl p in game._player) if (p) at.y = Mathf.Min(at.y, p.transform.position.y);
+		if (game.boss) at.y = Mathf.Min(at.y, game.boss.transform.position.y);
+		transform.position = at - Vector3.up * 55f;
+		transform.localScale = new Vector3(100000f, 100f, 100000f);
+		enabled = false;
 	}
 }
