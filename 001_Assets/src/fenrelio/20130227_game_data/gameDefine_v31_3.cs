@@ -3961,7 +3961,7 @@ public class GameDefine : MonoBehaviour
 			return;
 		}
 		PlayerDataClass.Status2 cstatus = playerControl.getcstatus2();
-		if (cstatus != PlayerDataClass.Status2.FALL_STOP && cp_flag == 1)
+		if (cstatus != PlayerDataClass.Status2.FALL_STOP)
 		{
 			if (!(cp_timeleft > 0f))
 			{
