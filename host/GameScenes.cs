@@ -135,18 +135,23 @@ public static class GameScenes
 	}
 }
 
-// The stand-in course's floor: once the round has placed its riders (and the boss), a flat box 100000 wide just under the lowest of them.
+// The stand-in course's floor: once the round has placed its riders (and the boss), a box 100000 wide whose top falls toward +z
+// (every course starts facing +z) through the AI route's first two points, lowered where needed to lie just under every rider.
 public class CourseFloor : MonoBehaviour
 {
 	void Update()
 	{
 		GameDefine game = GameObject.Find("level").GetComponent<GameDefine>();
 		if (game._player == null || game._player.Length == 0 || !game._player[0]) return;
+		AIRouteDataClass.AIPosition r0 = AIRouteDataClass.GetRoutePosition(game.getFieldNo(), 0, 0), r1 = AIRouteDataClass.GetRoutePosition(game.getFieldNo(), 0, 1);
+		float fall = (r0.y - r1.y) / (r1.z - r0.z);
 		Vector3 at = game._player[0].transform.position;
-		foreach (PlayerControl p in game._player) if (p) at.y = Mathf.Min(at.y, p.transform.position.y);
-		if (game.boss) at.y = Mathf.Min(at.y, game.boss.transform.position.y);
-		transform.position = at - Vector3.up * 55f;
+		at.y = r0.y + fall * (r0.z - at.z);
+		foreach (PlayerControl p in game._player) if (p) at.y = Mathf.Min(at.y, p.transform.position.y + fall * (p.transform.position.z - at.z) - 5f);
+		if (game.boss) at.y = Mathf.Min(at.y, game.boss.transform.position.y + fall * (game.boss.transform.position.z - at.z) - 5f);
+		transform.rotation = Quaternion.Euler(Mathf.Atan2(fall, 1f) * Mathf.Rad2Deg, 0f, 0f);
 		transform.localScale = new Vector3(100000f, 100f, 100000f);
+		transform.position = at - transform.up * 50f;
 		enabled = false;
 	}
 }

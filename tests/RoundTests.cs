@@ -82,7 +82,7 @@ public class RoundTests
 		Assert.Empty(Play.Errors);
 	}
 
-	// The start grid is drawn at random: seed 9 puts the user in front, so the finish key leaves the user first.
+	// The start grid is drawn at random: seed 9 puts the user in front; riding straight on for 10 s it stays ahead, so the finish key leaves the user first.
 	[Fact]
 	public void RaceFinishedWithTheKeyShowsResultRankCeremonyAndGoesOnToTheNextStage()
 	{
@@ -91,7 +91,7 @@ public class RoundTests
 		PlayerPrefs.SetInt("SHOP_BRD_00_01", 2);
 		PlayerPrefs.SetString("BDLVL_TYPE", "1");
 		Until(() => Game.status == GameDefine.STATUS_ONPLAY);
-		Play.Do("key C");
+		Play.Do("wait 300", "key C");
 		Until(() => Drawn("img/bg/cps_bggree_0"));
 		Play.Do("wait 10");
 		Assert.Equal(0, Game.cp_rankp[0]);

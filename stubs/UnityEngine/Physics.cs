@@ -5,10 +5,13 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	// Colliders in world space: the transform's position and lossy scale, rotation ignored.
+	// Colliders in world space: the transform's position and lossy scale; rotation ignored but for a box's raycasts and controller moves.
 	public class Collider : Component
 	{
 		public bool enabled = true, isTrigger;
+
+		internal Quaternion Turn { get { return this is BoxCollider ? transform.rotation : Quaternion.identity; } }
+		internal bool Turned { get { Quaternion r = Turn; return r.x != 0 || r.y != 0 || r.z != 0; } }
 
 		internal virtual Vector3 Offset { get { return Vector3.zero; } }
 		internal virtual Vector3 Size { get { return Vector3.zero; } }
@@ -60,9 +63,17 @@ namespace UnityEngine
 				float s = Math.Sign(m[a]), dist = Math.Abs(m[a]);
 				Collider hit = null;
 				foreach (Collider c in solid) {
-					c.Box(out clo, out chi);
-					if (clo[b] >= hi[b] || chi[b] <= lo[b] || clo[e] >= hi[e] || chi[e] <= lo[e]) continue;
-					float gap = s > 0 ? clo[a] - hi[a] : lo[a] - chi[a];
+					float gap, t;
+					Vector3 normal, ray = new Vector3(a == 0 ? s : 0, a == 1 ? s : 0, a == 2 ? s : 0);
+					if (c.Turned) {	// a turned box: the ray from the centre along the move
+						if (!Physics.RayBox(Center, ray, c, out t, out normal)) continue;
+						gap = t - (hi[a] - lo[a]) / 2;
+					}
+					else {
+						c.Box(out clo, out chi);
+						if (clo[b] >= hi[b] || chi[b] <= lo[b] || clo[e] >= hi[e] || chi[e] <= lo[e]) continue;
+						gap = s > 0 ? clo[a] - hi[a] : lo[a] - chi[a];
+					}
 					if (gap < -0.01f || gap >= dist + Skin) continue;
 					dist = Math.Max(0, Math.Min(dist, gap - Skin));
 					hit = c;
@@ -134,8 +145,12 @@ namespace UnityEngine
 			return k >= 0 && disc >= 0 && t >= 0;
 		}
 
-		static bool RayBox(Vector3 origin, Vector3 dir, Collider c, out float t, out Vector3 normal)
+		// In the box's own axes: the ray turned back about its centre, the normal turned with the box.
+		internal static bool RayBox(Vector3 origin, Vector3 dir, Collider c, out float t, out Vector3 normal)
 		{
+			Quaternion q = c.Turn, back = Quaternion.Inverse(q);
+			origin = c.Center + back * (origin - c.Center);
+			dir = back * dir;
 			float[] lo, hi, o = { origin.x, origin.y, origin.z }, d = { dir.x, dir.y, dir.z }, n = new float[3];
 			c.Box(out lo, out hi);
 			float near = float.NegativeInfinity, far = float.PositiveInfinity;
@@ -148,7 +163,7 @@ namespace UnityEngine
 			}
 			n[axis] = -Math.Sign(d[axis]);
 			t = near;
-			normal = new Vector3(n[0], n[1], n[2]);
+			normal = q * new Vector3(n[0], n[1], n[2]);
 			return near <= far && near >= 0;
 		}
 
