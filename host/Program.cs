@@ -64,8 +64,9 @@ public static class Program
 			Frames(int.Parse(cmd[1]));
 			break;
 		case "tap":
+		case "press":
 			Input.SetMouse(new Vector3(float.Parse(cmd[1]), float.Parse(cmd[2]), 0), true);
-			Frames(1);
+			Frames(cmd[0] == "press" ? int.Parse(cmd[3]) : 1);
 			Input.SetMouse(new Vector3(float.Parse(cmd[1]), float.Parse(cmd[2]), 0), false);
 			Frames(1);
 			break;

@@ -64,10 +64,10 @@ namespace UnityEngine
 				Collider hit = null;
 				foreach (Collider c in solid) {
 					float gap, t;
-					Vector3 normal, ray = new Vector3(a == 0 ? s : 0, a == 1 ? s : 0, a == 2 ? s : 0);
-					if (c.Turned) {	// a turned box: the ray from the centre along the move
-						if (!Physics.RayBox(Center, ray, c, out t, out normal)) continue;
-						gap = t - (hi[a] - lo[a]) / 2;
+					Vector3 normal;
+					if (a == 1 && c.Turned) {	// a turned box, up or down: the ray from the middle of the box's foot (top when rising)
+						if (!Physics.RayBox(new Vector3((lo[0] + hi[0]) / 2, s > 0 ? hi[1] : lo[1], (lo[2] + hi[2]) / 2), new Vector3(0, s, 0), c, out t, out normal)) continue;
+						gap = t;
 					}
 					else {
 						c.Box(out clo, out chi);
@@ -88,6 +88,17 @@ namespace UnityEngine
 				hit.Box(out clo, out chi);
 				p[a] = s > 0 ? clo[a] : chi[a];
 				hits.Add(new ControllerColliderHit { collider = hit, normal = new Vector3(n[0], n[1], n[2]), point = new Vector3(p[0], p[1], p[2]) });
+			}
+			// As a walkable slope does, a turned box whose face is above the foot (by up to the way gone sideways) lifts the controller onto it.
+			foreach (Collider c in solid.Where(c => c.Turned)) {
+				float[] lo, hi;
+				float t, reach = Math.Abs(m[0]) + Math.Abs(m[2]);
+				Vector3 normal;
+				Box(out lo, out hi);
+				if (!Physics.RayBox(new Vector3((lo[0] + hi[0]) / 2, lo[1] + reach, (lo[2] + hi[2]) / 2), -Vector3.up, c, out t, out normal) || t >= reach || normal.y < 0.7f) continue;
+				transform.position += Vector3.up * (reach - t + Skin);
+				flags |= CollisionFlags.Below;
+				hits.Add(new ControllerColliderHit { collider = c, normal = normal, point = new Vector3((lo[0] + hi[0]) / 2, lo[1] + reach - t, (lo[2] + hi[2]) / 2) });
 			}
 			foreach (ControllerColliderHit h in hits) Engine.Notify(go, "OnControllerColliderHit", h);
 			return flags;
