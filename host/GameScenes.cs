@@ -100,7 +100,7 @@ public static class GameScenes
 	}
 
 	// "course" (FieldMan, the podium), the course root "0<field>" with its models, the sky box and the collision meshes
-	// (the floor's: one wide flat box of snow on the layer every floor mask has).
+	// (the floor's: one wide box of snow on the layer every floor mask has, laid by CourseFloor).
 	static void Course(int field)
 	{
 		GameObject course = new GameObject("course");
@@ -136,7 +136,8 @@ public static class GameScenes
 }
 
 // The stand-in course's floor: once the round has placed its riders (and the boss), a box 100000 wide whose top falls toward +z
-// (every course starts facing +z) through the AI route's first two points, lowered where needed to lie just under every rider.
+// (every course starts facing +z) from the AI route's first point through its second (in a slalom, from under the rider through
+// the first hoop's foot), lowered where needed to lie just under every rider.
 public class CourseFloor : MonoBehaviour
 {
 	void Update()
@@ -144,8 +145,9 @@ public class CourseFloor : MonoBehaviour
 		GameDefine game = GameObject.Find("level").GetComponent<GameDefine>();
 		if (game._player == null || game._player.Length == 0 || !game._player[0]) return;
 		AIRouteDataClass.AIPosition r0 = AIRouteDataClass.GetRoutePosition(game.getFieldNo(), 0, 0), r1 = AIRouteDataClass.GetRoutePosition(game.getFieldNo(), 0, 1);
-		float fall = (r0.y - r1.y) / (r1.z - r0.z);
 		Vector3 at = game._player[0].transform.position;
+		if (game.mode == GameDefine.MODE_SLALOM) { r0.y = at.y - 5f; r0.z = at.z; r1.y = game.gimmick.hoop_pos[0].y; r1.z = game.gimmick.hoop_pos[0].z; }
+		float fall = (r0.y - r1.y) / (r1.z - r0.z);
 		at.y = r0.y + fall * (r0.z - at.z);
 		foreach (PlayerControl p in game._player) if (p) at.y = Mathf.Min(at.y, p.transform.position.y + fall * (p.transform.position.z - at.z) - 5f);
 		if (game.boss) at.y = Mathf.Min(at.y, game.boss.transform.position.y + fall * (game.boss.transform.position.z - at.z) - 5f);

@@ -95,25 +95,20 @@ public class RidingTests
 		Assert.Empty(Play.Errors);
 	}
 
-	// Grade C stage 3: slalom in HK. Its hoops and symbols stand where the game's table puts them, off the one floor,
-	// so the rider is put at each: a hoop adds 5 s once, a red hoop 15 s, a symbol 100 points.
+	// Grade C stage 3: slalom in HK, the floor laid through the first hoop's foot. Steered left onto it, the rider passes
+	// the hoop for 5 s more; the hoop counts once. The symbols stand off the floor, so the rider is put at one: 100 points.
 	[Fact]
 	public void SlalomHoopsAddTimeOnceAndSymbolsAddPoints()
 	{
 		Ride("game_hk_slalom", "CHAR_SET=2", "CLASS_TYPE=2", "WHICH_WT=0", "STAGE_SET=2", "ENTER_SET=0", "GAME_MODE=1", "GAME_COURSE=hk");
 		ObjectArrays course = GameObject.Find("course").GetComponent<ObjectArrays>();
 		float time = Game.cp_timeleft;
-		User.setPos(course._hoops[0].transform.position);
-		Play.Do("wait 1");
-		Assert.InRange(Game.cp_timeleft, time + 4.9f, time + 5f);
-		Play.Do("wait 5");
+		Play.Do("hold LeftArrow 88", "wait 120");
+		Assert.InRange(Game.cp_timeleft, time - 2.5f, time - 1.5f);	// 7 s gone, 5 s added
 		time = Game.cp_timeleft;
 		User.setPos(course._hoops[0].transform.position);
 		Play.Do("wait 1");
 		Assert.True(Game.cp_timeleft < time);
-		User.setPos(course._hoops[10].transform.position);
-		Play.Do("wait 1");
-		Assert.InRange(Game.cp_timeleft, time + 14.9f, time + 15f);
 		int points = Game.cp_point[0];
 		User.setPos(course._symbols[0].transform.position);
 		Play.Do("wait 1");

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	// Colliders in world space: the transform's position and lossy scale; rotation ignored but for a box's raycasts and controller moves.
+	// Colliders in world space: the transform's position and lossy scale; rotation ignored but in a box's raycasts and in moves up, down and onto it.
 	public class Collider : Component
 	{
 		public bool enabled = true, isTrigger;
