@@ -73,19 +73,23 @@ public class RidingTests
 		Assert.Empty(Play.Errors);
 	}
 
-	// Grade B stage 2: the boss (10000 HP) rides its route ahead and drops walls; each spin into it takes 2500.
+	// Grade B stage 2: the boss (10000 HP) rides its route ahead and drops walls. Steered onto its line, the rider jumps and
+	// spins as it passes the boss: 2500 off. The boss then leaves the one floor's line, so the rider is put over it for the rest.
 	[Fact]
 	public void BossRidesItsRouteDropsWallsAndFallsToFourSpinsForAClear()
 	{
 		Ride("game_jp_boss", "CHAR_SET=1", "WHICH_WT=0", "ENTER_SET=0", "CLASS_TYPE=1", "STAGE_SET=1", "GAME_MODE=2");
 		AIBoss route = Game.boss.GetComponent<AIBoss>();
-		Play.Do("wait 300");
+		Play.Do("wait 100", "hold LeftArrow 15", "wait 184");
 		Assert.True(route.next_position >= 3);
 		Assert.Contains(Game.walls, w => w && w.active);
-		for (int hit = 1; hit <= 4; hit++) {
+		Press(Hud.boxB, 8);
+		Play.Do("hold RightArrow 25");
+		Assert.Equal(7500, Game.boss.hit_point);
+		for (int hit = 2; hit <= 4; hit++) {
 			for (int i = 0; i < 150 && (Game.boss.status2 != BossCtrl.ST_MOVE || User.getcstatus2() != PlayerDataClass.Status2.MOVE); i++) Play.Do("wait 1");
 			Press(Hud.boxB, 10);
-			User.setPos(Game.boss.getPos() + Vector3.up * 10f);	// over the boss: the one floor does not lead the rider there
+			User.setPos(Game.boss.getPos() + Vector3.up * 10f);
 			Play.Do("hold RightArrow 3");
 			Assert.Equal(10000 - 2500 * hit, Game.boss.hit_point);
 		}
