@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -47,8 +45,8 @@ public class RidingTests
 		Assert.Empty(Play.Errors);
 	}
 
-	// B held crouches and its release jumps; in the air a grab (X) lets go before landing is a clean landing, points and gauge;
-	// a spin landed sideways rolls the rider and empties the gauge.
+	// B held crouches and its release jumps. A grab (X) let go before landing lands clean: the trick's points, and the gauge
+	// fills by twice them. A spin landed sideways rolls the rider and empties the gauge.
 	[Fact]
 	public void JumpsWithTricksLandCleanForPointsAndGaugeOrRollAndEmptyTheGauge()
 	{
@@ -62,7 +60,7 @@ public class RidingTests
 		for (int i = 0; i < 30 && User.getcstatus2() != PlayerDataClass.Status2.LANDING; i++) Play.Do("wait 1");
 		Assert.Equal(PlayerDataClass.Status2.LANDING, User.getcstatus2());
 		Assert.True(Game.cp_point[0] > 100);
-		Assert.True(Game.cp_gauge[0] >= gauge + 2 * Game.cp_point[0]);	// the trick's points, twice over
+		Assert.True(Game.cp_gauge[0] >= gauge + 2 * Game.cp_point[0]);
 		Play.Do("wait 30");
 		int falls = Game.cp_falls;
 		Press(Hud.boxB, 20);
