@@ -5,10 +5,13 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	// Colliders in world space: the transform's position and lossy scale, rotation ignored.
+	// Colliders in world space: the transform's position and lossy scale; rotation ignored but in a box's raycasts and in moves up, down and onto it.
 	public class Collider : Component
 	{
 		public bool enabled = true, isTrigger;
+
+		internal Quaternion Turn { get { return this is BoxCollider ? transform.rotation : Quaternion.identity; } }
+		internal bool Turned { get { Quaternion r = Turn; return r.x != 0 || r.y != 0 || r.z != 0; } }
 
 		internal virtual Vector3 Offset { get { return Vector3.zero; } }
 		internal virtual Vector3 Size { get { return Vector3.zero; } }
@@ -60,9 +63,17 @@ namespace UnityEngine
 				float s = Math.Sign(m[a]), dist = Math.Abs(m[a]);
 				Collider hit = null;
 				foreach (Collider c in solid) {
-					c.Box(out clo, out chi);
-					if (clo[b] >= hi[b] || chi[b] <= lo[b] || clo[e] >= hi[e] || chi[e] <= lo[e]) continue;
-					float gap = s > 0 ? clo[a] - hi[a] : lo[a] - chi[a];
+					float gap, t;
+					Vector3 normal;
+					if (a == 1 && c.Turned) {	// a turned box, up or down: the ray from the middle of the box's foot (top when rising)
+						if (!Physics.RayBox(new Vector3((lo[0] + hi[0]) / 2, s > 0 ? hi[1] : lo[1], (lo[2] + hi[2]) / 2), new Vector3(0, s, 0), c, out t, out normal)) continue;
+						gap = t;
+					}
+					else {
+						c.Box(out clo, out chi);
+						if (clo[b] >= hi[b] || chi[b] <= lo[b] || clo[e] >= hi[e] || chi[e] <= lo[e]) continue;
+						gap = s > 0 ? clo[a] - hi[a] : lo[a] - chi[a];
+					}
 					if (gap < -0.01f || gap >= dist + Skin) continue;
 					dist = Math.Max(0, Math.Min(dist, gap - Skin));
 					hit = c;
@@ -77,6 +88,17 @@ namespace UnityEngine
 				hit.Box(out clo, out chi);
 				p[a] = s > 0 ? clo[a] : chi[a];
 				hits.Add(new ControllerColliderHit { collider = hit, normal = new Vector3(n[0], n[1], n[2]), point = new Vector3(p[0], p[1], p[2]) });
+			}
+			// As a walkable slope does, a turned box whose face is above the foot (by up to the way gone sideways) lifts the controller onto it.
+			foreach (Collider c in solid.Where(c => c.Turned)) {
+				float[] lo, hi;
+				float t, reach = Math.Abs(m[0]) + Math.Abs(m[2]);
+				Vector3 normal;
+				Box(out lo, out hi);
+				if (!Physics.RayBox(new Vector3((lo[0] + hi[0]) / 2, lo[1] + reach, (lo[2] + hi[2]) / 2), -Vector3.up, c, out t, out normal) || t >= reach || normal.y < 0.7f) continue;
+				transform.position += Vector3.up * (reach - t + Skin);
+				flags |= CollisionFlags.Below;
+				hits.Add(new ControllerColliderHit { collider = c, normal = normal, point = new Vector3((lo[0] + hi[0]) / 2, lo[1] + reach - t, (lo[2] + hi[2]) / 2) });
 			}
 			foreach (ControllerColliderHit h in hits) Engine.Notify(go, "OnControllerColliderHit", h);
 			return flags;
@@ -134,8 +156,12 @@ namespace UnityEngine
 			return k >= 0 && disc >= 0 && t >= 0;
 		}
 
-		static bool RayBox(Vector3 origin, Vector3 dir, Collider c, out float t, out Vector3 normal)
+		// In the box's own axes: the ray turned back about its centre, the normal turned with the box.
+		internal static bool RayBox(Vector3 origin, Vector3 dir, Collider c, out float t, out Vector3 normal)
 		{
+			Quaternion q = c.Turn, back = Quaternion.Inverse(q);
+			origin = c.Center + back * (origin - c.Center);
+			dir = back * dir;
 			float[] lo, hi, o = { origin.x, origin.y, origin.z }, d = { dir.x, dir.y, dir.z }, n = new float[3];
 			c.Box(out lo, out hi);
 			float near = float.NegativeInfinity, far = float.PositiveInfinity;
@@ -148,7 +174,7 @@ namespace UnityEngine
 			}
 			n[axis] = -Math.Sign(d[axis]);
 			t = near;
-			normal = new Vector3(n[0], n[1], n[2]);
+			normal = q * new Vector3(n[0], n[1], n[2]);
 			return near <= far && near >= 0;
 		}
 
