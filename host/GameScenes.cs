@@ -92,9 +92,11 @@ public static class GameScenes
 		game.shothit_go = new GameObject[8];
 		for (int i = 0; i < 8; i++) {
 			game.shot_go[i] = Child(level, "shot_pool/shot" + i, typeof(SphereCollider), typeof(ShotCtrl));
+			Trigger(game.shot_go[i], 20f);	// the shot's hit size (ShotDataClass coli_size, normal move)
 			game.shot_go[i].GetComponent<ShotCtrl>().reflect_prefab = reflect;
 			Child(game.shot_go[i], "ball");
-			game.shothit_go[i] = Child(level, "shot_pool/hit" + i, i == GameDefine.SHOT_TYPE_MI ? new[] { typeof(ShotHit), typeof(MissleHit) } : new[] { typeof(ShotHit) });
+			game.shothit_go[i] = Child(level, "shot_pool/hit" + i, i == GameDefine.SHOT_TYPE_MI ? new[] { typeof(ShotHit), typeof(MissleHit), typeof(SphereCollider) } : new[] { typeof(ShotHit) });
+			if (i == GameDefine.SHOT_TYPE_MI) Trigger(game.shothit_go[i], 40f);	// the missile's blast
 			Children(game.shothit_go[i], hits[i]);
 		}
 	}
@@ -124,6 +126,13 @@ public static class GameScenes
 		floor.layer = 8;
 		floor.GetComponent<MeshRenderer>().material = new Material { name = "_SNOW" };
 		new GameObject("colmodel_wall");
+	}
+
+	static void Trigger(GameObject go, float radius)
+	{
+		SphereCollider ball = go.GetComponent<SphereCollider>();
+		ball.isTrigger = true;
+		ball.radius = radius;
 	}
 
 	static GameObject Gui(string name, Type script)

@@ -67,7 +67,6 @@ public class ItemTon : MonoBehaviour {
 	
 			pos_y = (pos_y >= 0) ? pos_y : 0;//gteq
 	
-		age+=Time.deltaTime;
 		if(ton_char != null) transform.position = ton_char.transform.position+ton_char.transform.up*pos_y;
 			
 			if(age > FtoFX32(0.7f)){

@@ -3301,6 +3301,7 @@ public class GameDefine : MonoBehaviour
 		}
 		if ((bool)so)
 		{
+			so.level = num;
 			val = gameDefine.getSoHit(num2);
 			so.init(_shot_typ, _move_type, _owner_char, num2, val, ai_route[_owner_char].getNextPosition(), flag);
 		}
