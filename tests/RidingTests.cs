@@ -78,7 +78,7 @@ public class RidingTests
 	{
 		Ride("game_jp_boss", "CHAR_SET=1", "WHICH_WT=0", "ENTER_SET=0", "CLASS_TYPE=1", "STAGE_SET=1", "GAME_MODE=2");
 		AIBoss route = Game.boss.GetComponent<AIBoss>();
-		Play.Do("wait 100", "hold LeftArrow 15", "wait 184");
+		Play.Do("wait 100", "hold LeftArrow 18", "wait 181");
 		Assert.True(route.next_position >= 3);
 		Assert.Contains(Game.walls, w => w && w.active);
 		Press(Hud.boxB, 8);
