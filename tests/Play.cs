@@ -10,11 +10,10 @@ public static class Play
 {
 	public static List<string> Output = new List<string>();
 
-	public static void Start(string scene, bool clearPrefs = true)
+	public static void Start(string scene)
 	{
 		Engine.Reset();
-		PlayerPrefs.FilePath = null;
-		if (clearPrefs) PlayerPrefs.DeleteAll();
+		PlayerPrefs.FilePath = null;	// in memory, empty
 		Output.Clear();
 		Engine.Output = Output.Add;
 		Program.Start(scene);
