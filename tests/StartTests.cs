@@ -13,4 +13,13 @@ public class StartTests
 		Assert.Equal("menu_main", Engine.LoadedLevel);
 		Assert.Empty(Play.Errors);
 	}
+
+	[Fact]
+	public void EscapeOnTheTitleQuits()
+	{
+		Play.Start("StartMenu");
+		Play.Do("wait 5", "key Escape");
+		Assert.True(Application.QuitRequested);
+		Assert.Contains("quit", Play.Output);
+	}
 }
