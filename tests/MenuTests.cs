@@ -5,7 +5,6 @@ using Xunit;
 public class MenuTests
 {
 	static menu_control_script Ctrl { get { return GameObject.Find("controller").GetComponent<menu_control_script>(); } }
-	static bool Drawn(string name) { return GUI.Drawn.Any(d => d.text != null && d.text.EndsWith("/" + name)); }
 
 	// A menu item: the first tap selects it (drawn with its on texture), the second runs it.
 	static void Pick(string off, string on, int wait = 40)
@@ -48,7 +47,7 @@ public class MenuTests
 		string corner = $"tap {sk.rect.x + 4} {Screen.height - sk.rect.yMax + 4}";	// clear of the OK icon the placeholders overlap
 		Play.Do(corner, corner, "wait 40");
 		Assert.Equal(0, Ctrl.now_menu);
-		Assert.True(Drawn("sk_shop_off") && Drawn("locked"));
+		Assert.True(Play.Drawn("sk_shop_off") && Play.Drawn("locked"));
 		Play.Do("key Escape", "wait 5");
 		Assert.Equal("StartMenu", Engine.LoadedLevel);
 		Assert.Empty(Play.Errors);
@@ -71,7 +70,7 @@ public class MenuTests
 		Pick("ss_set_off", "ss_set_on");
 		Assert.Equal(new[] { "OFF", "OFF", "OFF" }, new[] { "BGM_ENABLE", "SOUND_ENABLE", "VOICE_ENABLE" }.Select(k => PlayerPrefs.GetString(k)));
 		Assert.Equal(0, PlayerPrefs.GetInt("CONTROLLER_MODE"));
-		Assert.True(Drawn("btm_bgm_off") && Drawn("btm_sound_off") && Drawn("btm_voice_off") && Drawn("cpad_on"));
+		Assert.True(Play.Drawn("btm_bgm_off") && Play.Drawn("btm_sound_off") && Play.Drawn("btm_voice_off") && Play.Drawn("cpad_on"));
 		Assert.Empty(Play.Errors);
 	}
 
@@ -87,11 +86,11 @@ public class MenuTests
 		Assert.Equal(6, GUI.Drawn.Count(d => d.text.EndsWith("/chr_9_off")));
 		Pick("c3_off_e", "c3_off_e", 2);
 		Assert.Equal(1, PlayerPrefs.GetInt("CHEAT_2"));
-		Assert.True(Drawn("c3_on_e"));
+		Assert.True(Play.Drawn("c3_on_e"));
 		Play.Tap("c3_on_e");
 		Assert.Equal(0, PlayerPrefs.GetInt("CHEAT_2"));
 		Pick("chr_9_off", "chr_9", 40);	// a cheat not bought: a beep, and no jump to the shop in the trial
-		Assert.False(PlayerPrefs.HasKey("CHEAT_0") || Drawn("shop_jump"));
+		Assert.False(PlayerPrefs.HasKey("CHEAT_0") || Play.Drawn("shop_jump"));
 		Assert.Equal(32, Ctrl.now_menu);
 		Assert.Empty(Play.Errors);
 	}
@@ -105,14 +104,14 @@ public class MenuTests
 		PlayerPrefs.SetInt("PLAYER_MONEY", 500);
 		PlayerPrefs.SetInt("CHEAT_2", 1);
 		Pick("data_del_off", "data_del_on", 25);
-		Assert.True(Drawn("erasedata"));
+		Assert.True(Play.Drawn("erasedata"));
 		Play.Tap(yes ? "ok_image" : "no_image");
 		Play.Do("wait 10");
 		Assert.Equal(yes ? 0 : 500, PlayerPrefs.GetInt("PLAYER_MONEY"));
 		Assert.Equal(!yes, PlayerPrefs.HasKey("CHEAT_2"));
 		Assert.Equal("ON", PlayerPrefs.GetString("SOUND_ENABLE"));
 		Assert.Equal(yes ? 33 : 30, Ctrl.now_menu);
-		if (yes) Assert.True(Drawn("del_did") && PlayerPrefs.GetInt("IS_MEMCLEAR") == 1);
+		if (yes) Assert.True(Play.Drawn("del_did") && PlayerPrefs.GetInt("IS_MEMCLEAR") == 1);
 		Assert.Empty(Play.Errors);
 	}
 
@@ -124,9 +123,9 @@ public class MenuTests
 		Pick("ss_set_off", "ss_set_on");
 		Pick("awards", "awards");
 		Assert.Equal(34, Ctrl.now_menu);
-		Assert.True(Drawn("title_0_7") && !Drawn("title_4_0"));
+		Assert.True(Play.Drawn("title_0_7") && !Play.Drawn("title_4_0"));
 		Play.Tap("page4_off");
-		Assert.True(Drawn("title_4_1") && !Drawn("title_0_7"));
+		Assert.True(Play.Drawn("title_4_1") && !Play.Drawn("title_0_7"));
 		Assert.Equal(1, PlayerPrefs.GetInt("AWARD_4_0"));
 		Assert.Equal(new[] { "current", "locked" }, GUI.Drawn.Select(d => d.text.Split('/').Last()).Where(n => n == "current" || n == "locked"));
 		Play.Do("key Escape", "wait 20");
@@ -145,18 +144,18 @@ public class MenuTests
 		Pick("training_off", "training");
 		Pick("about_basis_off", "about_basis_on");
 		foreach (string page in new[] { "trs_10a", "trs_10b", "trs_10c" }) {
-			Assert.True(Drawn(page));
+			Assert.True(Play.Drawn(page));
 			Play.Do("tap 10 10", "wait 40");
 		}
 		Assert.Equal(40, Ctrl.now_menu);
 		Pick("about_trick_off", "about_trick_on");
 		Pick("ts_trick_off", "ts_trick_on");
-		Assert.True(Drawn("trs_2ba"));
+		Assert.True(Play.Drawn("trs_2ba"));
 		Play.Do("tap 10 10", "wait 40", "tap 10 10", "wait 40", "tap 10 10", "wait 40");
 		Pick("about_SI_off", "about_SI_on");
 		Pick("about_shot_off", "about_shot_on");
 		Play.Tap("trs1_off");
-		Assert.True(Drawn("tris_01"));
+		Assert.True(Play.Drawn("tris_01"));
 		Play.Do("key Escape", "wait 20", "key Escape", "wait 20");
 		Assert.Equal(40, Ctrl.now_menu);
 		Assert.Empty(Play.Errors);

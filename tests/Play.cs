@@ -1,4 +1,5 @@
 // Runs the game as the host does: a first scene, then script commands; keeps what the engine printed.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -18,6 +19,26 @@ public static class Play
 		Engine.Output = Output.Add;
 		Program.Start(scene);
 	}
+
+	// The host started at the title, these prefs set (KEY=VALUE, strings) as the menu leaves them, then the scene loaded.
+	public static void StartAt(string scene, params string[] prefs)
+	{
+		Start("StartMenu");
+		GameDefine.IsPaused = false;
+		foreach (string kv in prefs) PlayerPrefs.SetString(kv.Split('=')[0], kv.Split('=')[1]);
+		Engine.LoadScene(scene);
+	}
+
+	public static GameDefine Game { get { return GameObject.Find("level").GetComponent<GameDefine>(); } }
+
+	public static void Until(Func<bool> done, int frames = 3000)
+	{
+		for (int i = 0; i < frames && !done(); i++) Do("wait 1");
+		Assert.True(done());
+	}
+
+	// The mouse held on a HUD button box (screen pixels from the top) for n frames, then released.
+	public static void Press(Rect box, int n) { Do($"press {box.x + box.width / 2} {Screen.height - box.y - box.height / 2} {n}"); }
 
 	public static void Do(params string[] lines)
 	{
@@ -46,5 +67,5 @@ public static class Play
 		foreach (string name in names) { Tap(name); Do("wait 45"); }
 	}
 
-	public static bool Drawn(string name) { return GUI.Drawn.Any(d => d.text.EndsWith("/" + name)); }
+	public static bool Drawn(string name) { return GUI.Drawn.Any(d => d.text != null && d.text.EndsWith("/" + name)); }
 }

@@ -4,24 +4,16 @@ using Xunit;
 // The riders on the stand-in course: one floor falling toward +z, as the course falls from its start.
 public class RidingTests
 {
-	static GameDefine Game { get { return GameObject.Find("level").GetComponent<GameDefine>(); } }
-	static PlayerControl User { get { return Game._player[0]; } }
+	static PlayerControl User { get { return Play.Game._player[0]; } }
 	static SpriteOverlay Hud { get { return GameObject.Find("guifront").GetComponent<SpriteOverlay>(); } }
 
 	// The host started at a game scene with the prefs the entry screen writes, played until the countdown is over.
 	static void Ride(string scene, params string[] prefs)
 	{
 		UnityEngine.Random.seed = 3;
-		Play.Start("StartMenu");
-		GameDefine.IsPaused = false;
-		foreach (string kv in prefs) PlayerPrefs.SetString(kv.Split('=')[0], kv.Split('=')[1]);
-		Engine.LoadScene(scene);
-		for (int i = 0; i < 600 && Game.status != GameDefine.STATUS_ONPLAY; i++) Play.Do("wait 1");
-		Assert.Equal(GameDefine.STATUS_ONPLAY, Game.status);
+		Play.StartAt(scene, prefs);
+		Play.Until(() => Play.Game.status == GameDefine.STATUS_ONPLAY, 600);
 	}
-
-	// The mouse held on a HUD button for n frames, then released.
-	static void Press(Rect box, int n) { Play.Do($"press {box.x + box.width / 2} {Screen.height - box.y - box.height / 2} {n}"); }
 
 	static readonly string[] race = { "CHAR_SET=0", "CLASS_TYPE=2", "WHICH_WT=0", "STAGE_SET=0", "ENTER_SET=0", "GAME_MODE=3", "GAME_COURSE=jp" };
 
@@ -33,7 +25,7 @@ public class RidingTests
 		Play.Do("wait 60");
 		Assert.Equal(PlayerDataClass.Status2.MOVE, User.getcstatus2());
 		Assert.Equal(PlayerDataClass.FootAttrib.SNOW, User.getFootAttb());
-		Assert.True(Game.cp_speed[0] > 50f);
+		Assert.True(Play.Game.cp_speed[0] > 50f);
 		Assert.True(User.getPos().z > start.z + 50f);
 		Assert.InRange(User.getPos().x - start.x, -1f, 1f);
 		Play.Do("hold RightArrow 40");
@@ -41,7 +33,7 @@ public class RidingTests
 		Assert.True(User.getPos().x > start.x + 5f);
 		Play.Do("hold LeftArrow 80");
 		Assert.True(User.getDir().x < -0.1f);
-		for (int i = 1; i < 4; i++) Assert.True(Game.ai_player[i].next_position >= 2);	// past the route's first two points
+		for (int i = 1; i < 4; i++) Assert.True(Play.Game.ai_player[i].next_position >= 2);	// past the route's first two points
 		Assert.Empty(Play.Errors);
 	}
 
@@ -52,22 +44,22 @@ public class RidingTests
 	{
 		Ride("game_jp_course", race);
 		Play.Do("wait 60");
-		Press(Hud.boxB, 20);
+		Play.Press(Hud.boxB, 20);
 		Assert.Equal(PlayerDataClass.Status2.SIT_JUMP, User.getcstatus2());
-		Press(Hud.boxX, 6);
+		Play.Press(Hud.boxX, 6);
 		Assert.Equal(PlayerDataClass.Status2.JUMP_ROTATE, User.getcstatus2());	// let go of the grab
-		int gauge = Game.cp_gauge[0];
+		int gauge = Play.Game.cp_gauge[0];
 		for (int i = 0; i < 30 && User.getcstatus2() != PlayerDataClass.Status2.LANDING; i++) Play.Do("wait 1");
 		Assert.Equal(PlayerDataClass.Status2.LANDING, User.getcstatus2());
-		Assert.True(Game.cp_point[0] > 100);
-		Assert.True(Game.cp_gauge[0] >= gauge + 2 * Game.cp_point[0]);
+		Assert.True(Play.Game.cp_point[0] > 100);
+		Assert.True(Play.Game.cp_gauge[0] >= gauge + 2 * Play.Game.cp_point[0]);
 		Play.Do("wait 30");
-		int falls = Game.cp_falls;
-		Press(Hud.boxB, 20);
+		int falls = Play.Game.cp_falls;
+		Play.Press(Hud.boxB, 20);
 		Play.Do("hold RightArrow 15");
 		Assert.Equal(PlayerDataClass.Status2.MOVE_ROLL_L, User.getcstatus2());
-		Assert.True(Game.cp_gauge[0] < 10);
-		Assert.True(Game.cp_falls > falls);
+		Assert.True(Play.Game.cp_gauge[0] < 10);
+		Assert.True(Play.Game.cp_falls > falls);
 		Assert.Empty(Play.Errors);
 	}
 
@@ -77,23 +69,23 @@ public class RidingTests
 	public void BossRidesItsRouteDropsWallsAndFallsToFourSpinsForAClear()
 	{
 		Ride("game_jp_boss", "CHAR_SET=1", "WHICH_WT=0", "ENTER_SET=0", "CLASS_TYPE=1", "STAGE_SET=1", "GAME_MODE=2");
-		AIBoss route = Game.boss.GetComponent<AIBoss>();
+		AIBoss route = Play.Game.boss.GetComponent<AIBoss>();
 		Play.Do("wait 100", "hold LeftArrow 18", "wait 181");
 		Assert.True(route.next_position >= 3);
-		Assert.Contains(Game.walls, w => w && w.active);
-		Press(Hud.boxB, 8);
+		Assert.Contains(Play.Game.walls, w => w && w.active);
+		Play.Press(Hud.boxB, 8);
 		Play.Do("hold RightArrow 25");
-		Assert.Equal(7500, Game.boss.hit_point);
+		Assert.Equal(7500, Play.Game.boss.hit_point);
 		for (int hit = 2; hit <= 4; hit++) {
-			for (int i = 0; i < 150 && (Game.boss.status2 != BossCtrl.ST_MOVE || User.getcstatus2() != PlayerDataClass.Status2.MOVE); i++) Play.Do("wait 1");
-			Press(Hud.boxB, 10);
-			User.setPos(Game.boss.getPos() + Vector3.up * 10f);
+			for (int i = 0; i < 150 && (Play.Game.boss.status2 != BossCtrl.ST_MOVE || User.getcstatus2() != PlayerDataClass.Status2.MOVE); i++) Play.Do("wait 1");
+			Play.Press(Hud.boxB, 10);
+			User.setPos(Play.Game.boss.getPos() + Vector3.up * 10f);
 			Play.Do("hold RightArrow 3");
-			Assert.Equal(10000 - 2500 * hit, Game.boss.hit_point);
+			Assert.Equal(10000 - 2500 * hit, Play.Game.boss.hit_point);
 		}
 		Play.Do("wait 10");
-		Assert.Equal(GameDefine.RESULT_CLEAR, Game.result);
-		Assert.Equal(1, Game.cp_bossslash);
+		Assert.Equal(GameDefine.RESULT_CLEAR, Play.Game.result);
+		Assert.Equal(1, Play.Game.cp_bossslash);
 		Assert.Empty(Play.Errors);
 	}
 
@@ -104,18 +96,18 @@ public class RidingTests
 	{
 		Ride("game_hk_slalom", "CHAR_SET=2", "CLASS_TYPE=2", "WHICH_WT=0", "STAGE_SET=2", "ENTER_SET=0", "GAME_MODE=1", "GAME_COURSE=hk");
 		ObjectArrays course = GameObject.Find("course").GetComponent<ObjectArrays>();
-		float time = Game.cp_timeleft;
+		float time = Play.Game.cp_timeleft;
 		Play.Do("hold LeftArrow 88", "wait 120");
-		Assert.InRange(Game.cp_timeleft, time - 2.5f, time - 1.5f);	// 7 s gone, 5 s added
-		time = Game.cp_timeleft;
+		Assert.InRange(Play.Game.cp_timeleft, time - 2.5f, time - 1.5f);	// 7 s gone, 5 s added
+		time = Play.Game.cp_timeleft;
 		User.setPos(course._hoops[0].transform.position);
 		Play.Do("wait 1");
-		Assert.True(Game.cp_timeleft < time);
-		int points = Game.cp_point[0];
+		Assert.True(Play.Game.cp_timeleft < time);
+		int points = Play.Game.cp_point[0];
 		User.setPos(course._symbols[0].transform.position);
 		Play.Do("wait 1");
-		Assert.Equal(points + 100, Game.cp_point[0]);
-		Assert.Equal(1, Game.cp_symbolcnt);
+		Assert.Equal(points + 100, Play.Game.cp_point[0]);
+		Assert.Equal(1, Play.Game.cp_symbolcnt);
 		Assert.Empty(Play.Errors);
 	}
 }

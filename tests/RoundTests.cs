@@ -5,28 +5,12 @@ using Xunit;
 
 public class RoundTests
 {
-	static GameDefine Game { get { return GameObject.Find("level").GetComponent<GameDefine>(); } }
 	static bool Drawn(string name) { return GUI.Drawn.Any(d => d.text == name); }
-
-	// The host started at a scene with these prefs (KEY=VALUE, strings), as after the menu set them.
-	static void StartAt(string scene, params string[] prefs)
-	{
-		Play.Start("StartMenu");
-		GameDefine.IsPaused = false;
-		foreach (string kv in prefs) PlayerPrefs.SetString(kv.Split('=')[0], kv.Split('=')[1]);
-		Engine.LoadScene(scene);
-	}
-
-	static void Until(Func<bool> done, int frames = 3000)
-	{
-		for (int i = 0; i < frames && !done(); i++) Play.Do("wait 1");
-		Assert.True(done());
-	}
 
 	// Waits for a result or ranking screen and closes it with a tap once it has slid in.
 	static void Close(string screen)
 	{
-		Until(() => Drawn(screen));
+		Play.Until(() => Drawn(screen));
 		Play.Do("wait 10", "tap 480 320");
 	}
 
@@ -40,13 +24,13 @@ public class RoundTests
 	[Fact]
 	public void WorldTourStageFromTheMenuCountsDownAndPlays()
 	{
-		StartAt("menu_stage", race);
+		Play.StartAt("menu_stage", race);
 		Play.Do("wait 30", "tap 464 32", "wait 90");
 		Assert.Equal("game_jp_course", Engine.LoadedLevel);
-		Assert.Equal(GameDefine.STATUS_START, Game.status);
-		Until(() => Game.smoothFollow.introState == 3);
-		Until(() => Game.status == GameDefine.STATUS_ONPLAY, 200);
-		Assert.Equal(4, Game._player.Length);
+		Assert.Equal(GameDefine.STATUS_START, Play.Game.status);
+		Play.Until(() => Play.Game.smoothFollow.introState == 3);
+		Play.Until(() => Play.Game.status == GameDefine.STATUS_ONPLAY, 200);
+		Assert.Equal(4, Play.Game._player.Length);
 		Assert.Equal(0f, GameObject.Find("guieffect").GetComponent<SpriteEffect>().alpha);	// faded in from white
 		Assert.Empty(Play.Errors);
 	}
@@ -54,8 +38,8 @@ public class RoundTests
 	[Fact]
 	public void PauseResumesRetriesAndExitsAndWritesTheSoundToggles()
 	{
-		StartAt("game_jp_course", raceScene);
-		Until(() => Game.status == GameDefine.STATUS_ONPLAY);
+		Play.StartAt("game_jp_course", raceScene);
+		Play.Until(() => Play.Game.status == GameDefine.STATUS_ONPLAY);
 		Play.Do("key Escape", "wait 1");
 		Assert.True(GameDefine.IsPaused);
 		Play.Tap("sound_on");
@@ -72,9 +56,9 @@ public class RoundTests
 		Play.Do("wait 1");
 		Play.Tap("retry");
 		Play.Tap("retry_on");
-		Assert.Equal(GameDefine.STATUS_START, Game.status);
+		Assert.Equal(GameDefine.STATUS_START, Play.Game.status);
 		Assert.False(GameDefine.IsPaused);
-		Until(() => Game.status == GameDefine.STATUS_ONPLAY);
+		Play.Until(() => Play.Game.status == GameDefine.STATUS_ONPLAY);
 		Play.Do("key Escape", "wait 1");
 		Play.Tap("exit");
 		Play.Tap("exit_on");
@@ -87,22 +71,22 @@ public class RoundTests
 	public void RaceFinishedWithTheKeyShowsResultRankCeremonyAndGoesOnToTheNextStage()
 	{
 		UnityEngine.Random.seed = 9;
-		StartAt("game_jp_course", raceScene);
+		Play.StartAt("game_jp_course", raceScene);
 		PlayerPrefs.SetInt("SHOP_BRD_00_01", 2);
 		PlayerPrefs.SetString("BDLVL_TYPE", "1");
-		Until(() => Game.status == GameDefine.STATUS_ONPLAY);
+		Play.Until(() => Play.Game.status == GameDefine.STATUS_ONPLAY);
 		Play.Do("wait 300", "key C");
-		Until(() => Drawn("img/bg/cps_bggree_0"));
+		Play.Until(() => Drawn("img/bg/cps_bggree_0"));
 		Play.Do("wait 10");
-		Assert.Equal(0, Game.cp_rankp[0]);
+		Assert.Equal(0, Play.Game.cp_rankp[0]);
 		Assert.True(Drawn("img/char/tchar_5"));	// first place: 15000 points
 		Close("img/bg/cps_bggree_0");
 		Close("img/bg/rnm_bg0_0");
-		Assert.Equal(0, Game.ranking);
+		Assert.Equal(0, Play.Game.ranking);
 		Assert.Equal(0, PlayerPrefs.GetInt("RANK_eb_00__CHR_1"));
 		Play.Do("wait 10");
-		Assert.Equal(GameDefine.STATUS_COMMENDATION, Game.status);
-		Until(() => Drawn("img/wtresult/wts_bg"));
+		Assert.Equal(GameDefine.STATUS_COMMENDATION, Play.Game.status);
+		Play.Until(() => Drawn("img/wtresult/wts_bg"));
 		Assert.Equal(1, PlayerPrefs.GetInt("AWARD_1_0"));	// won with Slash
 		Assert.Equal(20, PlayerPrefs.GetInt("SHOP_BRD_LIMIT_00_01"));	// the board's wear counted
 		Assert.Equal(1, PlayerPrefs.GetInt("WT_RESULT"));
@@ -117,19 +101,19 @@ public class RoundTests
 	[Fact]
 	public void SlalomOutOfTimeFailsAndOffersRetryAndExit()
 	{
-		StartAt("game_hk_slalom", "CHAR_SET=2", "CLASS_TYPE=2", "WHICH_WT=0", "STAGE_SET=2", "ENTER_SET=0", "GAME_MODE=1", "GAME_COURSE=hk");
-		Until(() => Game.status == GameDefine.STATUS_ONPLAY);
-		Until(() => Game.result != GameDefine.RESULT_YET);
-		Assert.Equal(GameDefine.RESULT_FAILED, Game.result);
-		Assert.Equal(0f, Game.cp_timeleft);
+		Play.StartAt("game_hk_slalom", "CHAR_SET=2", "CLASS_TYPE=2", "WHICH_WT=0", "STAGE_SET=2", "ENTER_SET=0", "GAME_MODE=1", "GAME_COURSE=hk");
+		Play.Until(() => Play.Game.status == GameDefine.STATUS_ONPLAY);
+		Play.Until(() => Play.Game.result != GameDefine.RESULT_YET);
+		Assert.Equal(GameDefine.RESULT_FAILED, Play.Game.result);
+		Assert.Equal(0f, Play.Game.cp_timeleft);
 		Close("img/bg/cps_bgsl_0");
 		Close("img/bg/rnm_bg0_0");
-		Assert.Equal(-1, Game.ranking);
-		Until(() => Drawn("img/lang/jp/wtresult/retry_off"));
+		Assert.Equal(-1, Play.Game.ranking);
+		Play.Until(() => Drawn("img/lang/jp/wtresult/retry_off"));
 		Assert.True(Drawn("img/lang/jp/wtresult/exit_off"));
 		Play.Do(first, first, "wait 40");
 		Assert.Equal("game_hk_slalom", Engine.LoadedLevel);
-		Assert.Equal(GameDefine.STATUS_START, Game.status);
+		Assert.Equal(GameDefine.STATUS_START, Play.Game.status);
 		Assert.Empty(Play.Errors);
 	}
 
@@ -139,12 +123,12 @@ public class RoundTests
 	[InlineData("game_ch_trickm", "CLASS_TYPE=2", "STAGE_SET=4", "GAME_MODE=4", "img/bg/cps_bggree_0")]
 	public void BossBattleAndTrickMatchEndThroughTheirOwnResultScreens(string scene, string grade, string stage, string mode, string screen)
 	{
-		StartAt(scene, "CHAR_SET=1", "WHICH_WT=0", "ENTER_SET=0", grade, stage, mode);
-		Until(() => Game.status == GameDefine.STATUS_ONPLAY);
+		Play.StartAt(scene, "CHAR_SET=1", "WHICH_WT=0", "ENTER_SET=0", grade, stage, mode);
+		Play.Until(() => Play.Game.status == GameDefine.STATUS_ONPLAY);
 		Play.Do("key C");
 		Close(screen);
 		Close("img/bg/rnm_bg0_0");
-		Until(() => Drawn("img/lang/jp/wtresult/retry_off"));
+		Play.Until(() => Drawn("img/lang/jp/wtresult/retry_off"));
 		Play.Do(second, second, "wait 40");
 		Assert.Equal("StartMenu", Engine.LoadedLevel);
 		Assert.Empty(Play.Errors);
@@ -153,7 +137,7 @@ public class RoundTests
 	[Fact]
 	public void EndingShowsTheCreditsAndReturnsToTheTitle()
 	{
-		StartAt("Ending", "CHAR_SET=3");
+		Play.StartAt("Ending", "CHAR_SET=3");
 		Play.Do("wait 60");
 		Assert.True(Drawn("img/wtour/end/ed_bg3"));
 		Assert.Contains(GUI.Drawn, d => d.text.StartsWith("img/char/char_") && d.rect.x < Screen.width);
@@ -169,13 +153,13 @@ public class RoundTests
 	public void RaceBelowTheStageRankOffersRetryInsteadOfNext()
 	{
 		UnityEngine.Random.seed = 6;
-		StartAt("game_jp_course", raceScene);
-		Until(() => Game.status == GameDefine.STATUS_ONPLAY);
+		Play.StartAt("game_jp_course", raceScene);
+		Play.Until(() => Play.Game.status == GameDefine.STATUS_ONPLAY);
 		Play.Do("key C");
 		Close("img/bg/cps_bggree_0");
-		Assert.Equal(3, Game.cp_rankp[0]);
+		Assert.Equal(3, Play.Game.cp_rankp[0]);
 		Close("img/bg/rnm_bg0_0");
-		Until(() => Drawn("img/lang/jp/wtresult/retry_off"));
+		Play.Until(() => Drawn("img/lang/jp/wtresult/retry_off"));
 		Assert.Equal(0, PlayerPrefs.GetInt("WT_RESULT"));
 		Assert.Equal(0, PlayerPrefs.GetInt("AWARD_1_0"));
 		Assert.Equal("0", PlayerPrefs.GetString("STAGE_SET"));
@@ -185,17 +169,17 @@ public class RoundTests
 	[Fact]
 	public void RankingPutsTheRunInPlaceAndKeepsFour()
 	{
-		StartAt("game_jp_course", raceScene);
+		Play.StartAt("game_jp_course", raceScene);
 		int[] times = { 5, 500, 1000, 3000 };
 		for (int i = 0; i < 4; i++) {
 			PlayerPrefs.SetInt("RANK_eb_00__CHR_" + (i + 1), 5);
 			PlayerPrefs.SetInt("RANK_eb_00__TIME_" + (i + 1), times[i]);
 		}
-		Until(() => Game.status == GameDefine.STATUS_ONPLAY);
+		Play.Until(() => Play.Game.status == GameDefine.STATUS_ONPLAY);
 		Play.Do("key C");
 		Close("img/bg/cps_bggree_0");
-		Until(() => Drawn("img/bg/rnm_bg0_0"));
-		Assert.Equal(1, Game.ranking);
+		Play.Until(() => Drawn("img/bg/rnm_bg0_0"));
+		Assert.Equal(1, Play.Game.ranking);
 		Assert.Equal(0, PlayerPrefs.GetInt("RANK_eb_00__CHR_2"));
 		Assert.InRange(PlayerPrefs.GetInt("RANK_eb_00__TIME_2"), 6, 499);
 		Assert.Equal(new[] { 5, 500, 1000 }, new[] { 1, 3, 4 }.Select(i => PlayerPrefs.GetInt("RANK_eb_00__TIME_" + i)));
@@ -205,8 +189,8 @@ public class RoundTests
 	[Fact]
 	public void FogTurnedOffPlaysWithoutErrors()
 	{
-		StartAt("game_jp_course", raceScene.Concat(new[] { "SETTING_FOG=OFF" }).ToArray());
-		Until(() => Game.status == GameDefine.STATUS_ONPLAY);
+		Play.StartAt("game_jp_course", raceScene.Concat(new[] { "SETTING_FOG=OFF" }).ToArray());
+		Play.Until(() => Play.Game.status == GameDefine.STATUS_ONPLAY);
 		Play.Do("wait 30");
 		Assert.False(RenderSettings.fog);
 		Assert.Empty(Play.Errors);

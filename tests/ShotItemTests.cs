@@ -6,34 +6,19 @@ using S2 = PlayerDataClass.Status2;
 
 public class ShotItemTests
 {
-	static GameDefine Game { get { return GameObject.Find("level").GetComponent<GameDefine>(); } }
-	static PlayerControl Me { get { return Game._player[0]; } }
+	static PlayerControl Me { get { return Play.Game._player[0]; } }
 
 	// The world tour's first race (JP) with this character, from its scene as after the menu, ridden for 2 s after the start.
 	static void Race(int chr)
 	{
 		UnityEngine.Random.seed = 1;
-		Play.Start("StartMenu");
-		GameDefine.IsPaused = false;
-		foreach (string kv in new[] { "CHAR_SET=" + chr, "CLASS_TYPE=2", "WHICH_WT=0", "STAGE_SET=0", "ENTER_SET=0", "GAME_MODE=3", "GAME_COURSE=jp" })
-			PlayerPrefs.SetString(kv.Split('=')[0], kv.Split('=')[1]);
-		Engine.LoadScene("game_jp_course");
-		Until(() => Game.status == GameDefine.STATUS_ONPLAY, 3000);
+		Play.StartAt("game_jp_course", "CHAR_SET=" + chr, "CLASS_TYPE=2", "WHICH_WT=0", "STAGE_SET=0", "ENTER_SET=0", "GAME_MODE=3", "GAME_COURSE=jp");
+		Play.Until(() => Play.Game.status == GameDefine.STATUS_ONPLAY);
 		Play.Do("wait 60");
 	}
 
-	static void Until(Func<bool> done, int frames)
-	{
-		for (int i = 0; i < frames && !done(); i++) Play.Do("wait 1");
-		Assert.True(done());
-	}
-
-	// A tap of the mouse on a HUD button box (the boxes are in screen pixels from the top).
-	static void Press(Func<SpriteOverlay, Rect> box)
-	{
-		Rect r = box(GameObject.Find("guifront").GetComponent<SpriteOverlay>());
-		Play.Do($"tap {r.x + r.width / 2} {Screen.height - r.y - r.height / 2}");
-	}
+	// A tap of the mouse on a HUD button box.
+	static void Press(Func<SpriteOverlay, Rect> box) { Play.Press(box(GameObject.Find("guifront").GetComponent<SpriteOverlay>()), 1); }
 
 	// Waits seconds less half a second: still under it; a second later: over.
 	static void Lasts(double seconds, Func<bool> under)
@@ -56,17 +41,17 @@ public class ShotItemTests
 	public void FullGaugeShotHitsARivalWithItsStateForItsTime(int chr, S2 state, double seconds)
 	{
 		Race(chr);
-		Game._player[1].setPos(Me.getPos() + Me.getDir() * 200f);
-		Game.GaugeAdd(0, GameDefine.CP_GAUGE_MAX);
+		Play.Game._player[1].setPos(Me.getPos() + Me.getDir() * 200f);
+		Play.Game.GaugeAdd(0, GameDefine.CP_GAUGE_MAX);
 		Play.Do("wait 2");	// the gauge is looked at every other frame
 		Press(o => o.boxA);
-		Until(() => Game.shot_go[chr].active, 30);
-		Assert.True(Game.cp_gauge[0] < 3333);
-		ShotHit hit = Game.shothit_go[chr].GetComponent<ShotHit>();
-		Until(() => hit.gameObject.active, 60);
+		Play.Until(() => Play.Game.shot_go[chr].active, 30);
+		Assert.True(Play.Game.cp_gauge[0] < 3333);
+		ShotHit hit = Play.Game.shothit_go[chr].GetComponent<ShotHit>();
+		Play.Until(() => hit.gameObject.active, 60);
 		PlayerControl rival = hit.hit_char;
 		Assert.NotEqual(Me, rival);
-		Assert.True(Game.cp_hitall[rival.getControlNo()]);
+		Assert.True(Play.Game.cp_hitall[rival.getControlNo()]);
 		Lasts(seconds, () => state == S2.PH_FLY ? rival.getFlagPengies() : rival.getcstatus2() == state);
 		Assert.Empty(Play.Errors);
 	}
@@ -76,16 +61,16 @@ public class ShotItemTests
 	public void ShotNeedsAThirdOfTheGaugeAndItsLevelFollowsTheGauge()
 	{
 		Race(2);
-		Game._player[1].setPos(Me.getPos() + Me.getDir() * 200f);
-		Game.GaugeAdd(0, 3300 - Game.cp_gauge[0]);
+		Play.Game._player[1].setPos(Me.getPos() + Me.getDir() * 200f);
+		Play.Game.GaugeAdd(0, 3300 - Play.Game.cp_gauge[0]);
 		Play.Do("wait 2");
 		Press(o => o.boxA);
 		Play.Do("wait 30");
-		Assert.False(Game.shot_go[2].active);
-		Assert.InRange(Game.cp_gauge[0], 3333, 6665);
+		Assert.False(Play.Game.shot_go[2].active);
+		Assert.InRange(Play.Game.cp_gauge[0], 3333, 6665);
 		Press(o => o.boxA);
-		ShotHit hit = Game.shothit_go[2].GetComponent<ShotHit>();
-		Until(() => hit.gameObject.active, 90);
+		ShotHit hit = Play.Game.shothit_go[2].GetComponent<ShotHit>();
+		Play.Until(() => hit.gameObject.active, 90);
 		PlayerControl rival = hit.hit_char;
 		Lasts(7, () => rival.getcstatus2() == S2.FREEZE);
 	}
@@ -120,27 +105,27 @@ public class ShotItemTests
 	{
 		Race(0);
 		Transform box = GameObject.Find("course").GetComponent<ObjectArrays>()._itemboxes[0].transform;
-		for (int i = 0; i < 100 && Game.cp_item[0] != item; i++) {
+		for (int i = 0; i < 100 && Play.Game.cp_item[0] != item; i++) {
 			box.position = Me.getPos() + Me.getSpeed() / 30f;
 			Play.Do("wait 1");
-			Assert.Equal(GameDefine.ITEM_RANDOM, Game.cp_item[0]);
+			Assert.Equal(GameDefine.ITEM_RANDOM, Play.Game.cp_item[0]);
 			Play.Do("wait 30");
-			Assert.Equal(1, Game.cp_icnt[0]);
+			Assert.Equal(1, Play.Game.cp_icnt[0]);
 			box.position += Vector3.up * 1000f;
 		}
 		Press(o => o.boxX);
-		Assert.Equal(GameDefine.ITEM_NONE, Game.cp_item[0]);
+		Assert.Equal(GameDefine.ITEM_NONE, Play.Game.cp_item[0]);
 		if (item == 6 || item == 7) {
 			Play.Do("wait 20");
-			ItemIFace left = Game.live_iface.First(f => f && !f.isDestroy && f.itype == item && (f.transform.position - Me.getPos()).magnitude < 300);
-			for (int i = 0; i < 20 && !Under(Game._player[1], item); i++) {	// a rival out of the camera's sight may get through by luck
-				Game._player[1].setPos(left.transform.position + Vector3.up * 500f);
+			ItemIFace left = Play.Game.live_iface.First(f => f && !f.isDestroy && f.itype == item && (f.transform.position - Me.getPos()).magnitude < 300);
+			for (int i = 0; i < 20 && !Under(Play.Game._player[1], item); i++) {	// a rival out of the camera's sight may get through by luck
+				Play.Game._player[1].setPos(left.transform.position + Vector3.up * 500f);
 				Play.Do("wait 1");
-				Game._player[1].setPos(left.transform.position);
+				Play.Game._player[1].setPos(left.transform.position);
 				Play.Do("wait 2");
 			}
 		}
-		PlayerControl target = Game._player.Single(p => Under(p, item));
+		PlayerControl target = Play.Game._player.Single(p => Under(p, item));
 		Assert.Equal(item == 0 || item == 1 || item == 4, target == Me);
 		Lasts(seconds, () => Under(target, item));
 		Assert.Empty(Play.Errors);
