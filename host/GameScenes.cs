@@ -23,11 +23,6 @@ public static class GameScenes
 		"hit_sh/ring_1 hit_sh/ring_2 hit_sh/star_1 hit_sh/star_2 hit_sh/star_3 hit_sh/star_4 hit_sh/star_5 hit_sh/star_6 hit_sh/star_7 hit_sh/star_8",
 		"ball", "hit_pg/hit_pg_1 hit_pg/hit_pg_2 hit_pg/hit_pg_3 hit_pg/hit_pg_4 conf", "ball" };
 
-	static T Blank<T>(string name) where T : UnityEngine.Object
-	{
-		return (T)Resources.Load("scene/" + name, typeof(T));
-	}
-
 	// A child at path under parent (made with the parts on the way), with these components.
 	static GameObject Child(GameObject parent, string path, params Type[] components)
 	{
@@ -53,13 +48,13 @@ public static class GameScenes
 		if (p[0] != "game" || field < 0 || Array.IndexOf(modes, p[2]) < 0) return false;
 		Level();
 		Course(field);
-		Gui("guifront", typeof(SpriteOverlay)).GetComponent<SpriteOverlay>().matl = Blank<Material>("gui_front");
-		Gui("guiback", typeof(SpriteGUI)).GetComponent<SpriteGUI>().matl = Blank<Material>("gui_back");
-		Gui("guieffect", typeof(SpriteEffect)).GetComponent<SpriteEffect>().matl = Blank<Material>("gui_effect");
+		Gui("guifront", typeof(SpriteOverlay)).GetComponent<SpriteOverlay>().matl = Scenes.Blank<Material>("gui_front");
+		Gui("guiback", typeof(SpriteGUI)).GetComponent<SpriteGUI>().matl = Scenes.Blank<Material>("gui_back");
+		Gui("guieffect", typeof(SpriteEffect)).GetComponent<SpriteEffect>().matl = Scenes.Blank<Material>("gui_effect");
 		GameObject cam = new GameObject("Main Camera");
 		cam.AddComponent<Camera>();
 		cam.AddComponent<AudioSource>();
-		cam.AddComponent<SmoothFollow>().commBGM = Blank<AudioClip>("bgm_commendation");
+		cam.AddComponent<SmoothFollow>().commBGM = Scenes.Blank<AudioClip>("bgm_commendation");
 		Child(cam, "dlight");
 		Child(cam, "cover");
 		return true;

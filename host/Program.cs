@@ -65,9 +65,10 @@ public static class Program
 			break;
 		case "tap":
 		case "press":
-			Input.SetMouse(new Vector3(float.Parse(cmd[1]), float.Parse(cmd[2]), 0), true);
+			Vector3 at = new Vector3(float.Parse(cmd[1]), float.Parse(cmd[2]), 0);
+			Input.SetMouse(at, true);
 			Frames(cmd[0] == "press" ? int.Parse(cmd[3]) : 1);
-			Input.SetMouse(new Vector3(float.Parse(cmd[1]), float.Parse(cmd[2]), 0), false);
+			Input.SetMouse(at, false);
 			Frames(1);
 			break;
 		case "key":

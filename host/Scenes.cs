@@ -4,7 +4,7 @@ using UnityEngine;
 
 public static class Scenes
 {
-	static T Blank<T>(string name) where T : UnityEngine.Object
+	internal static T Blank<T>(string name) where T : UnityEngine.Object
 	{
 		return (T)Resources.Load("scene/" + name, typeof(T));
 	}

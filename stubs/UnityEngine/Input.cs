@@ -26,7 +26,6 @@ namespace UnityEngine
 		public static Touch GetTouch(int index) { return touches[index]; }
 
 		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
-		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key) && !lastKeys.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return !keys.Contains(key) && lastKeys.Contains(key); }
 		public static bool GetKey(string name) { KeyCode k; return Key(name, out k) && GetKey(k); }
 		public static bool GetKeyUp(string name) { KeyCode k; return Key(name, out k) && GetKeyUp(k); }

@@ -1,5 +1,4 @@
 // Plain stand-in of the Unity engine: Time, Application, Screen, Debug, RenderSettings
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -17,15 +16,14 @@ namespace UnityEngine
 	public class Application
 	{
 		public static RuntimePlatform platform = RuntimePlatform.WindowsPlayer;
-		public static List<string> OpenedURLs = new List<string>();
 		public static bool QuitRequested;
 
 		public static string loadedLevelName { get { return Engine.LoadedLevel; } }
 		public static void LoadLevel(string name) { Engine.levelRequest = name; }
-		public static void OpenURL(string url) { OpenedURLs.Add(url); Engine.Print("url: " + url); }
+		public static void OpenURL(string url) { Engine.Print("url: " + url); }
 		public static void Quit() { QuitRequested = true; Engine.Print("quit"); }
 
-		internal static void Reset() { platform = RuntimePlatform.WindowsPlayer; OpenedURLs.Clear(); QuitRequested = false; }
+		internal static void Reset() { platform = RuntimePlatform.WindowsPlayer; QuitRequested = false; }
 	}
 
 	public class Screen
