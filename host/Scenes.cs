@@ -42,6 +42,14 @@ public static class Scenes
 			ctrl.obj3dgameobject = obj3d;
 			if (name == "menu_stage") ctrl.next_menu = 7;	// the game entry screen
 			return true;
+		case "DemoCourseSelect":
+			DemoCourseSelect pick = Make("DemoCourseSelect", typeof(DemoCourseSelect)).GetComponent<DemoCourseSelect>();
+			pick.gSkin = Blank<GUISkin>("demo_skin");
+			pick.backdrop = Blank<Texture2D>("demo_backdrop");
+			pick.fadeOutTexture = Blank<Texture>("fade_out");
+			pick.guistyle = new GUIStyle();
+			pick.titlestyle = new GUIStyle();
+			return true;
 		case "Ending":
 			SdkObjects();
 			EndingCredits end = Make("EndingCredits", typeof(EndingCredits), typeof(AudioSource)).GetComponent<EndingCredits>();

@@ -2052,6 +2052,7 @@ public class GameDefine : MonoBehaviour
 
 	public virtual void SetParam()
 	{
+		chr[0] = PLAYER_SELECT_CHAR;
 		board[0] = BOARD_ALLROUND;
 		bdlvl[0] = BDLVL_1;
 		shot[0] = SHOT_NORMAL;
