@@ -97,6 +97,30 @@ public class RoundTests
 		Assert.Empty(Play.Errors);
 	}
 
+	// Seed 9 again: first place pays the user's points and the 15000 bonus into the SK points once the result closes; the shop spends them.
+	[Fact]
+	public void RacePlacedFirstPaysItsTakingsWhichTheShopSpends()
+	{
+		UnityEngine.Random.seed = 9;
+		Play.StartAt("game_jp_course", raceScene);
+		PlayerPrefs.SetInt("PLAYER_INIT", 1);	// a player the menu has set up before
+		PlayerPrefs.SetInt("PLAYER_MONEY", 40000);
+		Play.Until(() => Play.Game.status == GameDefine.STATUS_ONPLAY);
+		Play.Do("wait 300", "key C");
+		Play.Until(() => Drawn("img/bg/cps_bggree_0"));
+		Assert.Equal(40000, PlayerPrefs.GetInt("PLAYER_MONEY"));
+		Close("img/bg/cps_bggree_0");
+		Play.Until(() => Drawn("img/bg/rnm_bg0_0"));
+		int points = Play.Game.cp_point[0];
+		Assert.Equal(55000 + points, PlayerPrefs.GetInt("PLAYER_MONEY"));
+		Engine.LoadScene("StartMenu");
+		Play.Do("wait 50", "tap 480 320", "wait 120");
+		Play.Steps("shop_off", "shop", "ck_off", "ck_on", "st_off", "st_on", "st_bazooka_off", "st_bazooka", "sys_buy", "ok_image");
+		Assert.Equal(2, PlayerPrefs.GetInt("STORE_SHOT_01"));
+		Assert.Equal(5000 + points, PlayerPrefs.GetInt("PLAYER_MONEY"));
+		Assert.Empty(Play.Errors);
+	}
+
 	// Grade C stage 3: slalom in HK, 15 s on the clock and 3000 points to clear.
 	[Fact]
 	public void SlalomOutOfTimeFailsAndOffersRetryAndExit()
@@ -117,17 +141,19 @@ public class RoundTests
 		Assert.Empty(Play.Errors);
 	}
 
-	// Grade B stage 2 (boss battle in JP) and grade C stage 5 (trick match in CH), ended with the finish key.
+	// Grade B stage 2 (boss battle in JP) and grade C stage 5 (trick match in CH), ended with the finish key;
+	// only the trick match pays its result's total in SK points.
 	[Theory]
-	[InlineData("game_jp_boss", "CLASS_TYPE=1", "STAGE_SET=1", "GAME_MODE=2", "img/bg/cps_bgbb_0")]
-	[InlineData("game_ch_trickm", "CLASS_TYPE=2", "STAGE_SET=4", "GAME_MODE=4", "img/bg/cps_bggree_0")]
-	public void BossBattleAndTrickMatchEndThroughTheirOwnResultScreens(string scene, string grade, string stage, string mode, string screen)
+	[InlineData("game_jp_boss", "CLASS_TYPE=1", "STAGE_SET=1", "GAME_MODE=2", "img/bg/cps_bgbb_0", false)]
+	[InlineData("game_ch_trickm", "CLASS_TYPE=2", "STAGE_SET=4", "GAME_MODE=4", "img/bg/cps_bggree_0", true)]
+	public void BossBattleAndTrickMatchEndThroughTheirOwnResultScreens(string scene, string grade, string stage, string mode, string screen, bool pays)
 	{
 		Play.StartAt(scene, "CHAR_SET=1", "WHICH_WT=0", "ENTER_SET=0", grade, stage, mode);
 		Play.Until(() => Play.Game.status == GameDefine.STATUS_ONPLAY);
 		Play.Do("key C");
 		Close(screen);
 		Close("img/bg/rnm_bg0_0");
+		Assert.Equal(pays ? Play.Game.cp_point[0] + Play.Game.CalcRankPts() : 0, PlayerPrefs.GetInt("PLAYER_MONEY"));
 		Play.Until(() => Drawn("img/lang/jp/wtresult/retry_off"));
 		Play.Do(second, second, "wait 40");
 		Assert.Equal("StartMenu", Engine.LoadedLevel);

@@ -27,6 +27,7 @@ public class GameSystem : MonoBehaviour
 	private bool cleared;
 	private SpriteEffect guiEffect;
 	private GameDefine GAME;
+	private Func<int> takings;
 
 	public virtual void Awake()
 	{
@@ -58,9 +59,17 @@ public class GameSystem : MonoBehaviour
 			{
 				GAME.setStatus = GameDefine.STATUS_RESULT;
 				GameObject result = new GameObject("result");
-				if (GAME.mode == GameDefine.MODE_EXHIBITION || GAME.mode == GameDefine.MODE_TRICKMATCH)
+				if (GameDefine._SOCIAL_ == 1 && (GAME.mode == GameDefine.MODE_EXHIBITION || GAME.mode == GameDefine.MODE_TRICKMATCH))
 				{
-					(result.AddComponent(typeof(OFResultGUI)) as OFResultGUI).init((GAME.mode == GameDefine.MODE_TRICKMATCH) ? 1 : 0);
+					GreeResultGUI gree = result.AddComponent(typeof(GreeResultGUI)) as GreeResultGUI;
+					gree.init((GAME.mode == GameDefine.MODE_TRICKMATCH) ? 1 : 0);
+					takings = gree.CalcTotal;
+				}
+				else if (GAME.mode == GameDefine.MODE_EXHIBITION || GAME.mode == GameDefine.MODE_TRICKMATCH)
+				{
+					OFResultGUI of = result.AddComponent(typeof(OFResultGUI)) as OFResultGUI;
+					of.init((GAME.mode == GameDefine.MODE_TRICKMATCH) ? 1 : 0);
+					takings = of.CalcTotal;
 				}
 				else
 				{
@@ -73,6 +82,11 @@ public class GameSystem : MonoBehaviour
 		{
 			if (ResultClosed)
 			{
+				// the race and trick match pay their result screen's total (points and first-place bonus) in SK points
+				if (takings != null)
+				{
+					PlayerPrefs.SetInt("PLAYER_MONEY", PlayerPrefs.GetInt("PLAYER_MONEY", 0) + takings());
+				}
 				WriteRanking();
 				GameObject rank = new GameObject("rank");
 				(rank.AddComponent(typeof(RankGUI)) as RankGUI).init((GAME.mode == GameDefine.MODE_EXHIBITION) ? 2 : ((GAME.mode == GameDefine.MODE_TRICKMATCH) ? 3 : 0));
