@@ -59,17 +59,21 @@ public class GameSystem : MonoBehaviour
 			{
 				GAME.setStatus = GameDefine.STATUS_RESULT;
 				GameObject result = new GameObject("result");
-				if (GameDefine._SOCIAL_ == 1 && (GAME.mode == GameDefine.MODE_EXHIBITION || GAME.mode == GameDefine.MODE_TRICKMATCH))
+				if (GAME.mode == GameDefine.MODE_EXHIBITION || GAME.mode == GameDefine.MODE_TRICKMATCH)
 				{
-					GreeResultGUI gree = result.AddComponent(typeof(GreeResultGUI)) as GreeResultGUI;
-					gree.init((GAME.mode == GameDefine.MODE_TRICKMATCH) ? 1 : 0);
-					takings = gree.CalcTotal;
-				}
-				else if (GAME.mode == GameDefine.MODE_EXHIBITION || GAME.mode == GameDefine.MODE_TRICKMATCH)
-				{
-					OFResultGUI of = result.AddComponent(typeof(OFResultGUI)) as OFResultGUI;
-					of.init((GAME.mode == GameDefine.MODE_TRICKMATCH) ? 1 : 0);
-					takings = of.CalcTotal;
+					int rmode = (GAME.mode == GameDefine.MODE_TRICKMATCH) ? 1 : 0;
+					if (GameDefine._SOCIAL_ == 1)
+					{
+						GreeResultGUI gree = result.AddComponent(typeof(GreeResultGUI)) as GreeResultGUI;
+						gree.init(rmode);
+						takings = gree.CalcTotal;
+					}
+					else
+					{
+						OFResultGUI of = result.AddComponent(typeof(OFResultGUI)) as OFResultGUI;
+						of.init(rmode);
+						takings = of.CalcTotal;
+					}
 				}
 				else
 				{
