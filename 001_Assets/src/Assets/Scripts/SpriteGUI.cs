@@ -342,6 +342,7 @@ public class SpriteGUI : MonoBehaviour {
 		if (!GAME.isUnityInit) return;
 		//COMMENDATION
 		if (GAME.status == GameDefine.STATUS_COMMENDATION) {
+			isActive = false;
 			StartCoroutine(Clean());
 		}else {
 			//
