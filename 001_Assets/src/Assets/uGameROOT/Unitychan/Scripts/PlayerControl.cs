@@ -784,6 +784,7 @@ public class PlayerControl : MonoBehaviour
 			if (GAME.mode != GameDefine.MODE_BOSSBATTLE && GAME.mode != GameDefine.MODE_SLALOM)
 			{
 				fstealth = PlayerPrefs.HasKey("CHEAT_0") && PlayerPrefs.GetInt("CHEAT_0") == 1;
+				finvisible = fstealth;
 				ffever = PlayerPrefs.HasKey("CHEAT_1") && PlayerPrefs.GetInt("CHEAT_1") == 1;
 				fperfect_landing = PlayerPrefs.HasKey("CHEAT_2") && PlayerPrefs.GetInt("CHEAT_2") == 1;
 				ftouch_auto = PlayerPrefs.HasKey("CHEAT_3") && PlayerPrefs.GetInt("CHEAT_3") == 1;
@@ -4852,7 +4853,7 @@ public class PlayerControl : MonoBehaviour
 			if (wall_hit != null)
 			{
 				wall_attb = getWallAttrib(wall_hit.collider);
-				_isCollied_wall = VEC_DotProduct(Vector3.up, _hit.normal) < 0.7f;
+				_isCollied_wall = VEC_DotProduct(Vector3.up, wall_hit.normal) < 0.7f;
 				_nrml = Vector3.Dot(pTf.right, wall_hit.normal) <= 0 ? -1 : 1;
 				_wall_normal = wall_hit.normal;
 				wall_hit = null;
