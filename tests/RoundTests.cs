@@ -88,6 +88,7 @@ public class RoundTests
 		Assert.Equal(GameDefine.STATUS_COMMENDATION, Play.Game.status);
 		Play.Until(() => Drawn("img/wtresult/wts_bg"));
 		Assert.Single(GameObject.Find("guiback").GetComponentsInChildren<SpriteManager>());	// the HUD cleaned once, not every frame
+		Assert.Single(GameObject.Find("guifront").GetComponentsInChildren<SpriteManager>());
 		Assert.Equal(1, PlayerPrefs.GetInt("AWARD_1_0"));	// won with Slash
 		Assert.Equal(20, PlayerPrefs.GetInt("SHOP_BRD_LIMIT_00_01"));	// the board's wear counted
 		Assert.Equal(1, PlayerPrefs.GetInt("WT_RESULT"));

@@ -373,6 +373,7 @@ public class SpriteOverlay : MonoBehaviour
         if (GameDefine.IsPaused) return;
         if (!GAME.isUnityInit) return;
         if (GAME.status == GameDefine.STATUS_COMMENDATION) {
+            isActive = false;
             StartCoroutine_Auto(Clean());
             return;
         }
