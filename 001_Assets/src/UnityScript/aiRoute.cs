@@ -140,9 +140,9 @@ public class AIRoute : UnityEngine.MonoBehaviour {
 													next_position);				// ルートポジション
 		Vector3 prev = getPrevPos(_field_no);
 		// 差分ベクトル
-		dir.x = prev.x-next.x;
-		dir.y = prev.y-next.y;
-		dir.z = prev.z-next.z;
+		dir.x = GAME.PivotCourseX(next.x)-prev.x;
+		dir.y = next.y-prev.y;
+		dir.z = next.z-prev.z;
 		dir.Normalize();
 		return dir;
 	}
