@@ -253,14 +253,14 @@ public	class	AIPlayer : MonoBehaviour
 		{
 			if(GAME.ItemUsable(i))
 			{
-				item_time[i] += ELAPSED_TIME;
+				if(_Flag_AIframe || item_time[i] > 0) item_time[i] += ELAPSED_TIME;
 			}else
 			{
 				item_time[i] =0;;
 			}
 		}
 
-		rank = GAME.cp_rankp[_control_no];
+		if(_Flag_AIframe) rank = GAME.cp_rankp[_control_no];
 
 	}
 
@@ -917,6 +917,7 @@ public	class	AIPlayer : MonoBehaviour
 		ai_data_no	=	PlayerDataClass._ai_rand_table[power][personality][_rank]-1;
 	
 		_ai_data = PlayerDataClass._ai_data_table[ai_data_no];
+		_ai_shot = PlayerDataClass._shot_data[_ai_data.shot_type];
 	}
 
 	//--------------------------
@@ -951,7 +952,7 @@ public	class	AIPlayer : MonoBehaviour
 			_raito	= 0;
 			for(;;)
 			{
-				_raito += (int)Mathf.Floor(100.0f/3);
+				_raito += (i == 0) ? 100 : (int)Mathf.Floor(100.0f/3);
 				
 				if((_rand % 100) < _raito)
 				{
