@@ -90,6 +90,7 @@ public class WtResult : MonoBehaviour
         borderRect = new Rect[6];
         m_ht1 = (screenH - borderTex[0].height) / sdp;
         m_ht2 = (screenH - checked(borderTex[0].height * 2)) / sdp;
+        borderPointTex = Resources.Load("img/wtresult/stm_w_point") as Texture;
         m_ht3 = (screenH - checked(borderTex[0].height * 2) - borderPointTex.height + 12) / sdp;
         moveUpDist = (float)(borderTex[0].height * 2) / sdp;
         moveUp = 0f;
