@@ -62,7 +62,7 @@ public class OpenFeintAndroid {
 			args[0].i = page;
 			args[1] = new jvalue();
 			args[1].l = AndroidJNI.NewStringUTF(leaderboard);
-			AndroidJNI.CallObjectMethod(unityApp, ptr_deactivateAndOpenAppPortal, args);
+			AndroidJNI.CallVoidMethod(unityApp, ptr_deactivateAndOpenAppPortal, args);
 		}
 		else {
 			OFLog("OpenFeint.DeactivateAndOpenAppPortal called: method will be ignored in simulator");
@@ -79,7 +79,7 @@ public class OpenFeintAndroid {
 			args[1].l = AndroidJNI.NewStringUTF(message);
 			args[2] = new jvalue();
 			args[2].i = score;
-			AndroidJNI.CallObjectMethod(unityApp, ptr_postScore, args);
+			AndroidJNI.CallVoidMethod(unityApp, ptr_postScore, args);
 			OFLog("PostScore end score:"+score);
 		}
 		else {
@@ -92,7 +92,7 @@ public class OpenFeintAndroid {
 			jvalue[] args = new jvalue[1];
 			args[0] = new jvalue();
 			args[0].l = AndroidJNI.NewStringUTF(acheivementid);
-			AndroidJNI.CallObjectMethod(unityApp, ptr_postAchievement, args);
+			AndroidJNI.CallVoidMethod(unityApp, ptr_postAchievement, args);
 			OFLog("UnlockAchievement :" + acheivementid);
 		}
 		else {
@@ -108,7 +108,7 @@ public class OpenFeintAndroid {
 			jvalue[] args = new jvalue[1];
 			args[0] = new jvalue();
 			args[0].z = show;
-			AndroidJNI.CallObjectMethod(unityApp, ptr_enableAds, args);
+			AndroidJNI.CallVoidMethod(unityApp, ptr_enableAds, args);
 			OFLog("adMob_show :"+show);
 		}
 		else {
