@@ -29,5 +29,6 @@ namespace UnityEngine
 		public static int CallIntMethod(IntPtr obj, IntPtr methodID, jvalue[] args) => 0;
 		public static long CallLongMethod(IntPtr obj, IntPtr methodID, jvalue[] args) => 0L;
 		public static void CallVoidMethod(IntPtr obj, IntPtr methodID, jvalue[] args) { }
+		public static void DeleteLocalRef(IntPtr obj) { }
 	}
 }

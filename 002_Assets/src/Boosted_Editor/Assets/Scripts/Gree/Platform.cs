@@ -1165,14 +1165,17 @@ namespace Gree.Sdk
 
 				IntPtr ptr = AndroidJNI.CallObjectMethod (peopleApp, ptr_getPeopleThumbnail, args);
 				int size = AndroidJNI.CallIntMethod (peopleApp, ptr_getPeopleThumbnailSize, args);
+				AndroidJNI.DeleteLocalRef (args [1].l);
 				if (size == 0) {
 					GreeLog ("GetPeopleThumbnail called: size=0" + sizes[(int)type]);
+					AndroidJNI.DeleteLocalRef (ptr);
 					return null;
 				}
 				int[] data = new int [size];
 				for (int i = 0; i < size; i++) {
 					data [i] = AndroidJNI.GetIntArrayElement (ptr, i);
 				}
+				AndroidJNI.DeleteLocalRef (ptr);
 				return data;
 			} else {
 				GreeLog ("GetPeopleThumbnail called: method will be ignored in simulator");
@@ -2428,7 +2431,7 @@ namespace Gree.Sdk
 				jvalue[] args = new jvalue[1];
 				args [0] = new jvalue ();
 				args [0].l = AndroidJNI.NewStringUTF (string.Empty);
-				IntPtr p = AndroidJNI.CallObjectMethod (unityApp, ptr_enableAds, args);
+				AndroidJNI.CallVoidMethod (unityApp, ptr_enableAds, args);
 				GreeLog ("enableAds ");
 			} else {
 				GreeLog ("Gree.enableAds called: method will be ignored in simulator");
@@ -2441,7 +2444,7 @@ namespace Gree.Sdk
 				jvalue[] args = new jvalue[1];
 				args [0] = new jvalue ();
 				args [0].l = AndroidJNI.NewStringUTF (string.Empty);
-				IntPtr p = AndroidJNI.CallObjectMethod (unityApp, ptr_disableAds, args);
+				AndroidJNI.CallVoidMethod (unityApp, ptr_disableAds, args);
 				GreeLog ("disableAds ");
 			} else {
 				GreeLog ("Gree.enableAds called: method will be ignored in simulator");
