@@ -102,7 +102,7 @@ public class Gree {
             jvalue[] val = new jvalue[1];
             val[0] = new jvalue();
             val[0].l = AndroidJNI.NewStringUTF(string.Empty);
-            AndroidJNI.CallObjectMethod(Gree.unityApp, Gree.ptr_deactivateAndOpenAppPortal,val);
+            AndroidJNI.CallVoidMethod(Gree.unityApp, Gree.ptr_deactivateAndOpenAppPortal,val);
         } else {
             GreeLog("Gree.DeactivateAndOpenAppPortal called: method will be ignored in simulator");
         }
@@ -192,7 +192,7 @@ public class Gree {
 			jvalue[] val = new jvalue[1];
 			val[0] = new jvalue();
 			val[0].l = AndroidJNI.NewStringUTF(string.Empty);
-			IntPtr str_enableAds = AndroidJNI.CallObjectMethod(Gree.unityApp, Gree.ptr_enableAds,val);
+			AndroidJNI.CallVoidMethod(Gree.unityApp, Gree.ptr_enableAds,val);
 			GreeLog("enableAds ");
 		} else {
 			GreeLog("Gree.enableAds called: method will be ignored in simulator");
@@ -206,7 +206,7 @@ public class Gree {
 			jvalue[] val = new jvalue[1];
 			val[0] = new jvalue();
 			val[0].l = AndroidJNI.NewStringUTF(string.Empty);
-			IntPtr str_disableAds = AndroidJNI.CallObjectMethod(Gree.unityApp, Gree.ptr_disableAds,val);
+			AndroidJNI.CallVoidMethod(Gree.unityApp, Gree.ptr_disableAds,val);
 			GreeLog("disableAds ");
 		} else {
 			GreeLog("Gree.enableAds called: method will be ignored in simulator");
@@ -218,7 +218,7 @@ public class Gree {
             jvalue[] val = new jvalue[1];
             val[0] = new jvalue();
             val[0].i = score;
-            AndroidJNI.CallObjectMethod(Gree.unityApp, Gree.ptr_postScore,val);
+            AndroidJNI.CallVoidMethod(Gree.unityApp, Gree.ptr_postScore,val);
             GreeLog("PostScore end score:" + score);
         } else {
             GreeLog("Gree.PostScore called: method will be ignored in simulator  score:" + score);
@@ -242,7 +242,7 @@ public class Gree {
             val[2] = new jvalue();
             val[2].l = AndroidJNI.NewStringUTF(json_parameters);
 
-            AndroidJNI.CallObjectMethod(Gree.unityApp,Gree.ptr_requestAction,val);
+            AndroidJNI.CallVoidMethod(Gree.unityApp,Gree.ptr_requestAction,val);
 
         } else {
             GreeLog ("Gree.RequestAction called: method will be ignored in simulator");
@@ -262,7 +262,7 @@ public class Gree {
             val[1] = new jvalue();
             val[1].z = isRank;
 
-            AndroidJNI.CallObjectMethod(Gree.unityApp,Gree.ptr_dialog,val);
+            AndroidJNI.CallVoidMethod(Gree.unityApp,Gree.ptr_dialog,val);
         } else {
             GreeLog("Gree.Dialog called: method will be ignored in simulator");
         }
@@ -313,7 +313,7 @@ public class Gree {
 	        jvalue[] val = new jvalue[1];
 	        val[0] = new jvalue();
 	        val[0].l = AndroidJNI.NewStringUTF(string.Empty);
-	        IntPtr str_GetVersion = AndroidJNI.CallStaticObjectMethod(Gree.greeSdk,Gree.ptr_getVersion,val);
+	        IntPtr str_GetVersion = AndroidJNI.CallStaticObjectMethod(AndroidJNI.FindClass("jp/gree/android/sdk/Gree"),Gree.ptr_getVersion,val);
 	        GreeLog("str_GetVersion = " + str_GetVersion);
 	        string version = AndroidJNI.GetStringUTFChars(str_GetVersion);
 
@@ -341,7 +341,7 @@ public class Gree {
 			 modiUrlParam = STORE_URI +urlParam;
 
 	         val[0].l = AndroidJNI.NewStringUTF(modiUrlParam);
-               AndroidJNI.CallObjectMethod(Gree.unityApp, Gree.ptr_openPaymentBrowser,val);
+               AndroidJNI.CallVoidMethod(Gree.unityApp, Gree.ptr_openPaymentBrowser,val);
         } else {
 
             GreeLog("Gree.OpenPaymentBrowser called: method will be ignored in simulator");
