@@ -562,7 +562,7 @@ public class GameDefine : MonoBehaviour
 		InitSound();
 		audiosrc = new AudioSource[3];
 		int num = 0;
-		Component[] componentsInChildren = ((Component)this).gameObject.GetComponentsInChildren(typeof(AudioSource)) as Component[];
+		Component[] componentsInChildren = gameObject.GetComponentsInChildren(typeof(AudioSource)) as Component[];
 		Component[] array = componentsInChildren;
 		for (int num2 = 0; num2 < array.Length; num2++)
 		{
@@ -698,17 +698,17 @@ public class GameDefine : MonoBehaviour
 
 	public virtual void deinitResources()
 	{
-		Transform itemPool = ((Component)this).transform.Find("item_pool");
+		Transform itemPool = transform.Find("item_pool");
 		if (itemPool != null)
 		{
-			((Component)itemPool).gameObject.SetActiveRecursively(false);
-			((Component)itemPool).gameObject.active = true;
+			itemPool.gameObject.SetActiveRecursively(false);
+			itemPool.gameObject.active = true;
 		}
-		Transform shotPool = ((Component)this).transform.Find("shot_pool");
+		Transform shotPool = transform.Find("shot_pool");
 		if (shotPool != null)
 		{
-			((Component)shotPool).gameObject.SetActiveRecursively(false);
-			((Component)shotPool).gameObject.active = true;
+			shotPool.gameObject.SetActiveRecursively(false);
+			shotPool.gameObject.active = true;
 		}
 		int num = default(int);
 		for (num = 0; num < preinitgoN; num++)
@@ -742,18 +742,18 @@ public class GameDefine : MonoBehaviour
 	public virtual void moveinitResources()
 	{
 		Vector3 a = default(Vector3);
-		a = ((Component)_player[user]).transform.position;
-		a += -((Component)_player[user]).transform.forward * 1500f;
-		a += -((Component)_player[user]).transform.up * 500f;
-		Transform itemPool = ((Component)this).transform.Find("item_pool");
+		a = _player[user].transform.position;
+		a += -_player[user].transform.forward * 1500f;
+		a += -_player[user].transform.up * 500f;
+		Transform itemPool = transform.Find("item_pool");
 		if (itemPool != null)
 		{
-			((Component)((Component)this).transform.Find("item_pool")).gameObject.transform.position = a;
+			transform.Find("item_pool").gameObject.transform.position = a;
 		}
-		Transform shotPool = ((Component)this).transform.Find("shot_pool");
+		Transform shotPool = transform.Find("shot_pool");
 		if (shotPool != null)
 		{
-			((Component)((Component)this).transform.Find("shot_pool")).gameObject.transform.position = a;
+			transform.Find("shot_pool").gameObject.transform.position = a;
 		}
 		int num = default(int);
 		for (num = 0; num < preinitgoN; num++)
@@ -762,7 +762,7 @@ public class GameDefine : MonoBehaviour
 		}
 		_player[user].moveInitShredding(a);
 		GameObject val = GameObject.Find("shadow");
-		if ((UnityEngine.Object)val != null)
+		if (val != null)
 		{
 			val.transform.position = a;
 		}
@@ -825,7 +825,7 @@ public class GameDefine : MonoBehaviour
 			audiosrc[2].Stop();
 		}
 		if (vo_no >= 0 
-		    && (UnityEngine.Object)voice_clips[vo_no] != (UnityEngine.Object)null)
+		    && voice_clips[vo_no] != null)
 		{
 			audiosrc[2].clip = voice_clips[vo_no];
 			audiosrc[2].Play();
@@ -907,14 +907,14 @@ public class GameDefine : MonoBehaviour
 		val = GameObject.Find("course");
 		fieldMan = (val.GetComponent("FieldMan") as FieldMan);
 		objArrays = (val.GetComponent("ObjectArrays") as ObjectArrays);
-		gSystem = (((Component)this).GetComponent("GameSystem") as GameSystem);
+		gSystem = (GetComponent("GameSystem") as GameSystem);
 		point_data = PlayerDataClass.point_data;
 		guiOverlay = (GameObject.Find("guifront").GetComponent("SpriteOverlay") as SpriteOverlay);
 		guiBase = (GameObject.Find("guiback").GetComponent("SpriteGUI") as SpriteGUI);
 		guiEffect = (GameObject.Find("guieffect").GetComponent("SpriteEffect") as SpriteEffect);
 		cam = GameObject.Find("Main Camera");
 		smoothFollow = (cam.GetComponent("SmoothFollow") as SmoothFollow);
-		wt_data = (((Component)this).GetComponent(typeof(WorldTourData)) as WorldTourData);
+		wt_data = (GetComponent(typeof(WorldTourData)) as WorldTourData);
 		isUnityInit = false;
 		if (_SOCIAL_ == 1)
 		{
@@ -958,7 +958,7 @@ public class GameDefine : MonoBehaviour
 		for (num = 0; num <= SHOT_TYPE_SB; num++)
 		{
 			shotCtrl = gameDefine.getSo(num);
-			if ((UnityEngine.Object)shotCtrl != (UnityEngine.Object)null)
+			if (shotCtrl != null)
 			{
 				shotCtrl.deinit();
 			}
@@ -1102,7 +1102,7 @@ public class GameDefine : MonoBehaviour
 		cp_laptime = new float[5];
 		cp_hooptime = new int[4];
 		cp_ilvl = new int[USER_MAX];
-		_field_no = ((!((UnityEngine.Object)fieldMan != (UnityEngine.Object)null)) ? 0 : fieldMan.field_no);
+		_field_no = ((!(fieldMan != null)) ? 0 : fieldMan.field_no);
 		GAMEInit();
 		SetParam();
 		SetParamWt();
@@ -1631,7 +1631,7 @@ public class GameDefine : MonoBehaviour
 	{
 		Vector3 drop_pos = ai_route[_control_no].getDropPos(_field_no);
 		drop_pos.y = drop_pos.y + 200f;
-		if ((UnityEngine.Object)_player[_control_no] != (UnityEngine.Object)null)
+		if (_player[_control_no] != null)
 		{
 			_player[_control_no].setPos(drop_pos);
 			_player[_control_no].setNorm(Vector3.up);
@@ -1642,11 +1642,11 @@ public class GameDefine : MonoBehaviour
 		}
 		if (_control_no == user)
 		{
-			smoothFollow.setPos(_player[_control_no].getPos() - ((Component)_player[_control_no]).transform.forward * 50f);
+			smoothFollow.setPos(_player[_control_no].getPos() - _player[_control_no].transform.forward * 50f);
 			fieldMan.resetCounter();
 			GC.Collect();
 		}
-		else if ((UnityEngine.Object)ai_player[_control_no] != (UnityEngine.Object)null)
+		else if (ai_player[_control_no] != null)
 		{
 			ai_player[_control_no].ResetPosition();
 		}
@@ -1731,7 +1731,7 @@ public class GameDefine : MonoBehaviour
 		vector.y = 0f;
 		vector.z = 50f;
 		num = _control_no;
-		if ((UnityEngine.Object)_player[num] != (UnityEngine.Object)null)
+		if (_player[num] != null)
 		{
 			_player[num].setPos(vector2);
 			_player[num].setDir(vector3);
@@ -1740,11 +1740,11 @@ public class GameDefine : MonoBehaviour
 			_player[num].setSpeed(vector);
 			_player[num].setStatus2(PlayerDataClass.Status2.SLIDE);
 			_player[num].flush_pad_buf();
-			if ((UnityEngine.Object)ai_player[num] != (UnityEngine.Object)null)
+			if (ai_player[num] != null)
 			{
 				ai_player[num].setNextPosition(0);
 			}
-			if ((UnityEngine.Object)ai_route[num] != (UnityEngine.Object)null)
+			if (ai_route[num] != null)
 			{
 				ai_route[num].setNextPosition(0);
 			}
@@ -1887,11 +1887,11 @@ public class GameDefine : MonoBehaviour
 			_player[num3].setSpeed(vector);
 			_player[num3].positionStart();
 			_player[num3].setStatus2(PlayerDataClass.Status2.START);
-			if ((UnityEngine.Object)ai_player[num3] != (UnityEngine.Object)null)
+			if (ai_player[num3] != null)
 			{
 				ai_player[num3].setNextPosition(0);
 			}
-			if ((UnityEngine.Object)ai_route[num3] != (UnityEngine.Object)null)
+			if (ai_route[num3] != null)
 			{
 				ai_route[num3].setNextPosition(0);
 			}
@@ -2688,7 +2688,7 @@ public class GameDefine : MonoBehaviour
 				if (val.active)
 				{
 					itemIFace = (val.GetComponent("ItemIFace") as ItemIFace);
-					if ((UnityEngine.Object)itemIFace != (UnityEngine.Object)null && itemIFace.control_no != -1 && itemIFace.control_no == _control_no)
+					if (itemIFace != null && itemIFace.control_no != -1 && itemIFace.control_no == _control_no)
 					{
 						returnItem(itemIFace.itype, val);
 					}
@@ -2822,7 +2822,7 @@ public class GameDefine : MonoBehaviour
 				{
 					if (num3 != _control_no)
 					{
-						if ((UnityEngine.Object)_player[num3] != (UnityEngine.Object)null && _player[num3].canRecieveItem() && !_player[num3].getFlagParachute())
+						if (_player[num3] != null && _player[num3].canRecieveItem() && !_player[num3].getFlagParachute())
 						{
 							_player[num3].reset_flag_all();
 							ItemClearPrev("Item_Chute", "ItemParachute", num3);
@@ -2915,7 +2915,7 @@ public class GameDefine : MonoBehaviour
 				{
 					if (num3 != _control_no)
 					{
-						if ((UnityEngine.Object)_player[num3] != (UnityEngine.Object)null && _player[num3].canRecieveItem() && !_player[num3].getflag1000t())
+						if (_player[num3] != null && _player[num3].canRecieveItem() && !_player[num3].getflag1000t())
 						{
 							_player[num3].reset_flag_all();
 							ItemClearPrev("Item_Ton", "ItemTon", num3);
@@ -2994,7 +2994,7 @@ public class GameDefine : MonoBehaviour
 				{
 					if (num3 != _control_no)
 					{
-						if ((UnityEngine.Object)_player[num3] != (UnityEngine.Object)null && _player[num3].canRecieveItem() && !_player[num3].getFlagSleep())
+						if (_player[num3] != null && _player[num3].canRecieveItem() && !_player[num3].getFlagSleep())
 						{
 							_player[num3].reset_flag_all();
 							ItemClearPrev("Item_Sleep", "ItemSleep", num3);
@@ -3209,7 +3209,7 @@ public class GameDefine : MonoBehaviour
 	public virtual void showExEffect(int cno)
 	{
 		GameObject exEffect = getEx(cno);
-		if ((UnityEngine.Object)exEffect != (UnityEngine.Object)null)
+		if (exEffect != null)
 		{
 			exEffect.SetActiveRecursively(true);
 			EffectCtrl effectCtrl = (exEffect.GetComponent("EffectCtrl") as EffectCtrl);
@@ -3342,14 +3342,14 @@ public class GameDefine : MonoBehaviour
 			}
 			for (num = 0; num < PLAYER_COUNT; num++)
 			{
-				if ((UnityEngine.Object)ai_player[num] != (UnityEngine.Object)null)
+				if (ai_player[num] != null)
 				{
 					ai_player[num].exec();
 				}
 			}
 			for (num = 0; num < PLAYER_COUNT; num++)
 			{
-				if ((UnityEngine.Object)_player[num] != (UnityEngine.Object)null)
+				if (_player[num] != null)
 				{
 					_player[num].exec();
 				}
@@ -3360,7 +3360,7 @@ public class GameDefine : MonoBehaviour
 				if ((bool)live_items[num])
 				{
 					itemIFace = live_iface[num];
-					if ((UnityEngine.Object)itemIFace != (UnityEngine.Object)null)
+					if (itemIFace != null)
 					{
 						int itype = itemIFace.itype;
 						if (itype == ITEM_WALL)
@@ -3390,7 +3390,7 @@ public class GameDefine : MonoBehaviour
 			}
 			for (num = 0; num < PLAYER_COUNT; num++)
 			{
-				if ((UnityEngine.Object)_player[num] != (UnityEngine.Object)null)
+				if (_player[num] != null)
 				{
 					_player[num].docoli();
 				}
@@ -3401,7 +3401,7 @@ public class GameDefine : MonoBehaviour
 			}
 			for (num = 0; num < PLAYER_COUNT; num++)
 			{
-				if ((UnityEngine.Object)_player[num] != (UnityEngine.Object)null)
+				if (_player[num] != null)
 				{
 					_player[num].doupdate();
 				}
@@ -3412,7 +3412,7 @@ public class GameDefine : MonoBehaviour
 				if ((bool)live_items[num])
 				{
 					itemIFace = live_iface[num];
-					if ((UnityEngine.Object)itemIFace != (UnityEngine.Object)null)
+					if (itemIFace != null)
 					{
 						int itype2 = itemIFace.itype;
 						if (itype2 == ITEM_TURBO)
@@ -3491,7 +3491,7 @@ public class GameDefine : MonoBehaviour
 		{
 			for (num = 0; num < PLAYER_COUNT; num++)
 			{
-				if ((UnityEngine.Object)_player[num] != (UnityEngine.Object)null)
+				if (_player[num] != null)
 				{
 					_player[num].doupdate();
 				}
@@ -3515,7 +3515,7 @@ public class GameDefine : MonoBehaviour
 			if ((bool)val2)
 			{
 				ItemIFace itemIFace2 = live_iface[num];
-				if ((UnityEngine.Object)itemIFace2 != (UnityEngine.Object)null && itemIFace2.isDestroy)
+				if (itemIFace2 != null && itemIFace2.isDestroy)
 				{
 					ItemRemoveAt(num);
 					returnItem(itemIFace2.itype, val2);
@@ -3628,7 +3628,7 @@ public class GameDefine : MonoBehaviour
 	{
 		for (int num = 0; num < 50; num++)
 		{
-			if ((UnityEngine.Object)live_items[num] == (UnityEngine.Object)null)
+			if (live_items[num] == null)
 			{
 				live_items[num] = gmob;
 				live_iface[num] = (gmob.GetComponent(typeof(ItemIFace)) as ItemIFace);
@@ -3907,7 +3907,7 @@ public class GameDefine : MonoBehaviour
 	public virtual void check_rank(int _i)
 	{
 		AIRoute aIRoute = ai_route[_i];
-		dist_chr[_i] = (((UnityEngine.Object)aIRoute != (UnityEngine.Object)null) ? aIRoute.check_rank(_field_no, _this_start_pos) : 10000f);
+		dist_chr[_i] = ((aIRoute != null) ? aIRoute.check_rank(_field_no, _this_start_pos) : 10000f);
 	}
 
 	public virtual void check_boss()
@@ -4092,7 +4092,7 @@ public class GameDefine : MonoBehaviour
 			guiOverlay.StopCountDown();
 			for (num = 0; num < PLAYER_COUNT; num++)
 			{
-				if ((UnityEngine.Object)_player[num] != (UnityEngine.Object)null)
+				if (_player[num] != null)
 				{
 					_player[num].setStatus2(PlayerDataClass.Status2.NORMAL);
 					_player[num].flush_pad_buf();

@@ -131,8 +131,8 @@ public class NextStageSel : MonoBehaviour
 	{
 		this.imgpref = RuntimeServices.op_Addition("img/lang/", GameDefine._LANG);
 		this.curTouchSelect = -1;
-		this.GAME = (GameDefine)((GameDefine)((GameObject)GameObject.Find("level")).GetComponent("GameDefine"));
-		this.awards = (AwardManager)((AwardManager)((Component)this).GetComponent(typeof(AwardManager)));
+		this.GAME = ((GameDefine)GameObject.Find("level").GetComponent("GameDefine"));
+		this.awards = ((AwardManager)this.GetComponent(typeof(AwardManager)));
 		this.isProcessing = false;
 	}
 
@@ -160,30 +160,30 @@ public class NextStageSel : MonoBehaviour
 		if (mode == NextStageSel.GAME_SEL_MODE_WTCLEAR)
 		{
 			this.chooseN = 2;
-			this.chooseTex = (Texture)((Texture)Resources.Load("img/wtresult/wts_bg"));
+			this.chooseTex = ((Texture)Resources.Load("img/wtresult/wts_bg"));
 			this.offTex = new Texture[this.chooseN];
 			this.offTexRect = new Rect[this.chooseN];
-			this.offTex[0] = (Texture)((Texture)Resources.Load(RuntimeServices.op_Addition(this.imgpref, "/wtresult/next_off")));
-			this.offTex[1] = (Texture)((Texture)Resources.Load(RuntimeServices.op_Addition(this.imgpref, "/wtresult/exit_off")));
+			this.offTex[0] = ((Texture)Resources.Load(RuntimeServices.op_Addition(this.imgpref, "/wtresult/next_off")));
+			this.offTex[1] = ((Texture)Resources.Load(RuntimeServices.op_Addition(this.imgpref, "/wtresult/exit_off")));
 			this.offTexRect[0] = this.fixSize((float)(scrW / 2f - (float)(this.chooseTex.width / 2)), scrH / 2f - 69f, (float)this.offTex[0].width, (float)this.offTex[0].height);
 			this.offTexRect[1] = this.fixSize((float)(scrW / 2f - (float)(this.chooseTex.width / 2)), scrH / 2f + 8f, (float)this.offTex[1].width, (float)this.offTex[1].height);
 			this.onTex = new Texture[this.chooseN];
-			this.onTex[0] = (Texture)((Texture)Resources.Load(RuntimeServices.op_Addition(this.imgpref, "/wtresult/next")));
-			this.onTex[1] = (Texture)((Texture)Resources.Load(RuntimeServices.op_Addition(this.imgpref, "/wtresult/exit")));
+			this.onTex[0] = ((Texture)Resources.Load(RuntimeServices.op_Addition(this.imgpref, "/wtresult/next")));
+			this.onTex[1] = ((Texture)Resources.Load(RuntimeServices.op_Addition(this.imgpref, "/wtresult/exit")));
 		}
 		else if (mode == NextStageSel.GAME_SEL_MODE_WTFAIL)
 		{
 			this.chooseN = 2;
-			this.chooseTex = (Texture)((Texture)Resources.Load("img/wtresult/wts_bg"));
+			this.chooseTex = ((Texture)Resources.Load("img/wtresult/wts_bg"));
 			this.offTex = new Texture[this.chooseN];
 			this.offTexRect = new Rect[this.chooseN];
-			this.offTex[0] = (Texture)((Texture)Resources.Load(RuntimeServices.op_Addition(this.imgpref, "/wtresult/retry_off")));
-			this.offTex[1] = (Texture)((Texture)Resources.Load(RuntimeServices.op_Addition(this.imgpref, "/wtresult/exit_off")));
+			this.offTex[0] = ((Texture)Resources.Load(RuntimeServices.op_Addition(this.imgpref, "/wtresult/retry_off")));
+			this.offTex[1] = ((Texture)Resources.Load(RuntimeServices.op_Addition(this.imgpref, "/wtresult/exit_off")));
 			this.offTexRect[0] = this.fixSize((float)(scrW / 2f - (float)(this.chooseTex.width / 2)), scrH / 2f - 72f, (float)this.offTex[0].width, (float)this.offTex[0].height);
 			this.offTexRect[1] = this.fixSize((float)(scrW / 2f - (float)(this.chooseTex.width / 2)), scrH / 2f + 8f, (float)this.offTex[1].width, (float)this.offTex[1].height);
 			this.onTex = new Texture[this.chooseN];
-			this.onTex[0] = (Texture)((Texture)Resources.Load(RuntimeServices.op_Addition(this.imgpref, "/wtresult/retry")));
-			this.onTex[1] = (Texture)((Texture)Resources.Load(RuntimeServices.op_Addition(this.imgpref, "/wtresult/exit")));
+			this.onTex[0] = ((Texture)Resources.Load(RuntimeServices.op_Addition(this.imgpref, "/wtresult/retry")));
+			this.onTex[1] = ((Texture)Resources.Load(RuntimeServices.op_Addition(this.imgpref, "/wtresult/exit")));
 		}
 		this.selRect = new Rect[this.chooseN];
 		this.chooseRect = this.fixSize((float)(scrW / 2f - (float)(this.chooseTex.width / 2)), scrH, (float)this.chooseTex.width, (float)this.chooseTex.height);
@@ -194,7 +194,7 @@ public class NextStageSel : MonoBehaviour
 			this.selRect[0] = this.fixSize((float)(scrW / 2f - (float)(this.chooseTex.width / 2)), scrH / 2f - 62f, (float)this.chooseTex.width, (float)this.chooseTex.height * 0.2f);
 			this.selRect[1] = this.fixSize((float)(scrW / 2f - (float)(this.chooseTex.width / 2)), scrH / 2f + 18f, (float)this.chooseTex.width, (float)this.chooseTex.height * 0.2f);
 		}
-		this.selBox = (Texture)((Texture)Resources.Load("img/select"));
+		this.selBox = ((Texture)Resources.Load("img/select"));
 		int charId;
 		if (PlayerPrefs.HasKey("CHAR_UNLOCK"))
 		{
@@ -204,7 +204,7 @@ public class NextStageSel : MonoBehaviour
 				PlayerPrefs.SetInt(RuntimeServices.op_Addition("STORE_CHAR_0", charId), 1);
 				PlayerPrefs.SetInt("CHAR_UNLOCKED", (int)charId);
 				PlayerPrefs.DeleteKey("CHAR_UNLOCK");
-				this.charunlockTex = (Texture)((Texture)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.imgpref, "/special/hdm_bg"), (int)(charId - 6))));
+				this.charunlockTex = ((Texture)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.imgpref, "/special/hdm_bg"), (int)(charId - 6))));
 				this.charunlockRect = this.fixSize((float)(scrW / 2f - (float)(this.charunlockTex.width / 2)), (float)(scrH / 2f - (float)(this.charunlockTex.height / 2)), (float)this.charunlockTex.width, (float)this.charunlockTex.height);
 				this.charunlockShowTime = 5f;
 			}
@@ -214,7 +214,7 @@ public class NextStageSel : MonoBehaviour
 		{
 			string clearRank = PlayerPrefs.GetString("STAGE_CLEAR");
 			this.stageCleared = true;
-			this.stageClearTex = (Texture)((Texture)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.imgpref, "/clear/wtm_gc_"), clearRank)));
+			this.stageClearTex = ((Texture)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.imgpref, "/clear/wtm_gc_"), clearRank)));
 			this.stageClearRect = this.fixSize((float)(scrW / 2f - (float)(this.stageClearTex.width / 2)), (float)(scrH / 2f - (float)(this.stageClearTex.height / 2)), (float)this.stageClearTex.width, (float)this.stageClearTex.height);
 			this.stageClearShowTime = 5f;
 			PlayerPrefs.DeleteKey("STAGE_CLEAR");
@@ -226,8 +226,8 @@ public class NextStageSel : MonoBehaviour
 			{
 				PlayerPrefs.SetInt("ASK_FOR_RATING", 1);
 				this.askRating = true;
-				this.offTex[0] = (Texture)((Texture)Resources.Load(RuntimeServices.op_Addition(this.imgpref, "/wtresult/rate_off")));
-				this.onTex[0] = (Texture)((Texture)Resources.Load(RuntimeServices.op_Addition(this.imgpref, "/wtresult/rate")));
+				this.offTex[0] = ((Texture)Resources.Load(RuntimeServices.op_Addition(this.imgpref, "/wtresult/rate_off")));
+				this.onTex[0] = ((Texture)Resources.Load(RuntimeServices.op_Addition(this.imgpref, "/wtresult/rate")));
 			}
 		}
 		int boardLevel = (int)GameDefine.BDLVL_1;
@@ -251,7 +251,7 @@ public class NextStageSel : MonoBehaviour
 					remaining = 0;
 					PlayerPrefs.SetString("BDLVL_TYPE", RuntimeServices.op_Addition(string.Empty, (int)GameDefine.BDLVL_1));
 					this.boardBrokenAlert = 5f;
-					this.boardBrokenTex = (Texture)((Texture)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.imgpref, "/board/broke_"), boardType), "_"), boardLevel)));
+					this.boardBrokenTex = ((Texture)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.imgpref, "/board/broke_"), boardType), "_"), boardLevel)));
 					this.boardBrokenRect = this.fixSize((float)(scrW / 2f - (float)(this.boardBrokenTex.width / 2)), (float)(scrH / 2f - (float)(this.boardBrokenTex.height / 2)), (float)this.boardBrokenTex.width, (float)this.boardBrokenTex.height);
 				}
 				PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SHOP_BRD_LIMIT_0", boardType), "_0"), boardLevel), (int)remaining);
@@ -263,7 +263,7 @@ public class NextStageSel : MonoBehaviour
 			if (this.awards.Nawards > 0)
 			{
 				this.awardsShowTime = 5f;
-				this.awardsTex = (Texture)((Texture)Resources.Load("img/bg/awards"));
+				this.awardsTex = ((Texture)Resources.Load("img/bg/awards"));
 				this.awardsRect = this.fixSize((float)(scrW / 2f - (float)(this.awardsTex.width / 2)), (float)(scrH / 2f - (float)(this.awardsTex.height / 2)), (float)this.awardsTex.width, (float)this.awardsTex.height);
 				this.awardsItemTex = new Texture[this.awards.Nawards];
 				this.awardsItemRect = new Rect[this.awards.Nawards];
@@ -272,12 +272,12 @@ public class NextStageSel : MonoBehaviour
 				int itemY = (int)(scrH / 2f - (float)(this.awardsTex.height / 2) + 80f);
 				for (int i = 0; i < this.awards.Nawards; i++)
 				{
-					this.awardsItemTex[i] = (Texture)((Texture)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("menu/image/bi/awards/title_", this.awards.nawd_grp[i]), "_"), this.awards.nawd_id[i])));
+					this.awardsItemTex[i] = ((Texture)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("menu/image/bi/awards/title_", this.awards.nawd_grp[i]), "_"), this.awards.nawd_id[i])));
 					this.awardsItemRect[i] = this.fixSize((float)itemX, (float)itemY, (float)this.awardsItemTex[i].width * scale, (float)this.awardsItemTex[i].height * scale);
-					itemY = (int)(itemY + (float)((float)this.awardsItemTex[i].height * scale + 5f));
+					itemY = (int)(itemY + ((float)this.awardsItemTex[i].height * scale + 5f));
 					if ((float)itemY > (float)(scrH / 2f + (float)(this.awardsTex.height / 2) - 60f))
 					{
-						itemX = (int)(itemX + (float)((float)this.awardsItemTex[i].width * scale + 5f));
+						itemX = (int)(itemX + ((float)this.awardsItemTex[i].width * scale + 5f));
 						itemY = (int)(scrH / 2f - (float)(this.awardsTex.height / 2) + 80f);
 					}
 				}
@@ -291,7 +291,7 @@ public class NextStageSel : MonoBehaviour
 		{
 			yield break;
 		}
-		GameSystem systm = (GameSystem)((GameSystem)((GameObject)GameObject.Find("level")).GetComponent("GameSystem"));
+		GameSystem systm = ((GameSystem)GameObject.Find("level").GetComponent("GameSystem"));
 		if (this.chooseN == 2)
 		{
 			if (this.selRect[0].Contains(touch) && (!this.stageCleared || this.askRating))
@@ -331,7 +331,7 @@ public class NextStageSel : MonoBehaviour
 								}
 							}
 						}
-						UnityEngine.Object.Destroy((UnityEngine.Object)((Component)this).gameObject);
+						UnityEngine.Object.Destroy(this.gameObject);
 					}
 				}
 				else

@@ -91,9 +91,9 @@ public class SpriteOverlay : MonoBehaviour
     private int countDownNum;
     private float countDownNumAge;
     public virtual void Awake()
-    {spriteManager = (SpriteManager)((SpriteManager)GetComponent(typeof(SpriteManager)) as SpriteManager);
+    {spriteManager = ((SpriteManager)GetComponent(typeof(SpriteManager)) as SpriteManager);
         gameLevel = GameObject.Find("level");
-        GAME = (GameDefine)((GameDefine)gameLevel.GetComponent("GameDefine") as GameDefine);
+        GAME = ((GameDefine)gameLevel.GetComponent("GameDefine") as GameDefine);
         faceSize = 16;
         if (!menu_control_script.HighRes) faceSize = 24;
         gaugeWidth = 0f;
@@ -335,7 +335,7 @@ public class SpriteOverlay : MonoBehaviour
         yield return null;
         Object.Destroy(spriteManager);
         yield return null;
-        spriteManager = (SpriteManager)((SpriteManager)gameObject.AddComponent(typeof(SpriteManager)) as SpriteManager);
+        spriteManager = ((SpriteManager)gameObject.AddComponent(typeof(SpriteManager)) as SpriteManager);
         spriteManager.setMaterial(matl);
     }
 }

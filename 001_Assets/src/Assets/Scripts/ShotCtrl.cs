@@ -310,7 +310,7 @@ public class ShotCtrl : MonoBehaviour
         speed[1] = speed[0];
         bool on2 = frameT % 3 == 0;
         if (on2) search_target();
-        if ((UnityEngine.Object)target_char == (UnityEngine.Object)null) aishot_exec();
+        if (target_char == null) aishot_exec();
         calc_pos_normal();
         field_coli();
         if (on2)
@@ -430,7 +430,7 @@ public class ShotCtrl : MonoBehaviour
         t__v.y = -1;
         t__v.z = (float)0;
         float gpy = foot_pos;
-        float as__2 = (!((UnityEngine.Object)target_char == (UnityEngine.Object)null) ? 400f : shot_data.max_speed[(int)move_type]) * 1.1f;
+        float as__2 = (!(target_char == null) ? 400f : shot_data.max_speed[(int)move_type]) * 1.1f;
         if (!(sTf.position.y <= gpy + jump_scale))
         {
             speed[0] = speed[1] + t__v * (5e+2f * ELAPSED_TIME);

@@ -326,7 +326,7 @@ public class SpriteGUI : MonoBehaviour {
 		yield return null;
 		UnityEngine.Object.Destroy(spriteManager);
 		yield return null;
-		spriteManager = ((GameObject)gameObject).AddComponent(typeof(SpriteManager)) as SpriteManager;
+		spriteManager = gameObject.AddComponent(typeof(SpriteManager)) as SpriteManager;
 		spriteManager.setMaterial(matl);
 		yield return null;
 		InitResources();
