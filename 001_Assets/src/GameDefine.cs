@@ -929,7 +929,6 @@ public class GameDefine : MonoBehaviour
 
 	public virtual void GameClean()
 	{
-		GameDefine gameDefine = this;
 		int num = default(int);
 		for (num = 0; num < objArrays._itemboxesN; num++)
 		{
@@ -957,7 +956,7 @@ public class GameDefine : MonoBehaviour
 		ShotCtrl shotCtrl = null;
 		for (num = 0; num <= SHOT_TYPE_SB; num++)
 		{
-			shotCtrl = gameDefine.getSo(num);
+			shotCtrl = getSo(num);
 			if (shotCtrl != null)
 			{
 				shotCtrl.deinit();
@@ -2426,7 +2425,6 @@ public class GameDefine : MonoBehaviour
 
 	public virtual void StoreUserInput()
 	{
-		GameDefine gameDefine = this;
 		int num = default(int);
 		for (num = 0; num < PLAYER_COUNT; num++)
 		{
@@ -2476,7 +2474,7 @@ public class GameDefine : MonoBehaviour
 					}
 					continue;
 				}
-				gameDefine.joystickTouch(vector, touch.fingerId, touch.phase);
+				joystickTouch(vector, touch.fingerId, touch.phase);
 				if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 				{
 					interpRelease(vector);
@@ -2506,7 +2504,7 @@ public class GameDefine : MonoBehaviour
 				mousePosition.y = (float)Screen.height - mousePosition.y;
 				if (!isTouchTrick)
 				{
-					gameDefine.joystickTouch(mousePosition, 0, TouchPhase.Moved);
+					joystickTouch(mousePosition, 0, TouchPhase.Moved);
 					interpTouch(mousePosition);
 				}
 			}
@@ -3224,9 +3222,8 @@ public class GameDefine : MonoBehaviour
 
 	public virtual void use_shot(int _shot_typ, int _move_type, int _owner_char)
 	{
-		GameDefine gameDefine = this;
 		int num = cp_slvl[_owner_char];
-		ShotCtrl so = gameDefine.getSo(_shot_typ);
+		ShotCtrl so = getSo(_shot_typ);
 		GameObject val = null;
 		int num2 = _shot_typ;
 		bool flag = mode == MODE_BOSSBATTLE;
@@ -3303,7 +3300,7 @@ public class GameDefine : MonoBehaviour
 		if ((bool)so)
 		{
 			so.level = num;
-			val = gameDefine.getSoHit(num2);
+			val = getSoHit(num2);
 			so.init(_shot_typ, _move_type, _owner_char, num2, val, ai_route[_owner_char].getNextPosition(), flag);
 		}
 	}

@@ -125,7 +125,6 @@ public class SpriteOverlay : MonoBehaviour
     }
     public virtual void InitResources()
     {
-        SpriteOverlay that = this;
         wt = Screen.width;
         ht = Screen.height;
         sdp = targetWidth / wt;
@@ -136,67 +135,67 @@ public class SpriteOverlay : MonoBehaviour
         int i;
         int j;
         int k;
-        itemObject = that.makeSprite(leftMargin + 13, ht - 16 - topMargin - 13, 16, 16, 0, 240f);
-        that.HideSprite(itemObject);
+        itemObject = this.makeSprite(leftMargin + 13, ht - 16 - topMargin - 13, 16, 16, 0, 240f);
+        this.HideSprite(itemObject);
         curItem = -1;
-        itemInfo = that.makeSprite(leftMargin + 32 - 8, ht - 32 - 8, 8, 8, 48, 96);
-        that.HideSprite(itemInfo);
+        itemInfo = this.makeSprite(leftMargin + 32 - 8, ht - 32 - 8, 8, 8, 48, 96);
+        this.HideSprite(itemInfo);
         curItemInfo = -1;
-        shotObject = that.makeSprite(leftMargin + 32 + shoftLeftMargin + 13, ht - 16 - topMargin - 13, 16, 16, 128, 128f);
-        that.HideSprite(shotObject);
+        shotObject = this.makeSprite(leftMargin + 32 + shoftLeftMargin + 13, ht - 16 - topMargin - 13, 16, 16, 128, 128f);
+        this.HideSprite(shotObject);
         curShot = -1;
         curShotLvl = -1;
-        shotLevel = that.makeSprite(leftMargin + 32 + shoftLeftMargin + 30, ht - 32 - topMargin - 8, 16, 32, 128, 144);
-        that.HideSprite(shotLevel);
+        shotLevel = this.makeSprite(leftMargin + 32 + shoftLeftMargin + 30, ht - 32 - topMargin - 8, 16, 32, 128, 144);
+        this.HideSprite(shotLevel);
         gaugeX = wt / 2 - 32 - wt / 4 + 12;
         gaugeY = ht - topMargin - 12;
-        gaugeBar = that.makeSprite(gaugeX, gaugeY, 4, 4, 132, 162);
-        that.HideSprite(gaugeBar);
+        gaugeBar = this.makeSprite(gaugeX, gaugeY, 4, 4, 132, 162);
+        this.HideSprite(gaugeBar);
         gaugeVisible = false;
         dashBox = new Rect(30f / sdp, (ht - 160 - 32 - 5) / sdp, 128f / sdp, 32f / sdp);
-        touchButton = that.makeSprite(30, 165, 128, 32, 0, 0);
-        that.HideSprite(touchButton);
+        touchButton = this.makeSprite(30, 165, 128, 32, 0, 0);
+        this.HideSprite(touchButton);
         curTouch = -1;
-        directHelp = that.makeSprite(0, 0, 50, 50, 0, 0);
+        directHelp = this.makeSprite(0, 0, 50, 50, 0, 0);
         directHelpColor = new Color(1, 1, 1, 1);
-        that.HideSprite(directHelp);
+        this.HideSprite(directHelp);
         curDirectHelp = -1;
         directHelpSet = false;
         vTouchPad = new Sprite[4];
         curTouchShow = false;
         curVTouchPad = new int[4];
         for (i = 0; i < 4; i += 1) {
-            vTouchPad[i] = that.makeSprite(0, 0, 64, 64, 256, 256);
-            that.HideSprite(vTouchPad[i]);
+            vTouchPad[i] = this.makeSprite(0, 0, 64, 64, 256, 256);
+            this.HideSprite(vTouchPad[i]);
             vTouchPad[i].SetColor(new Color(1, 1, 1, 0.4f));
             curVTouchPad[i] = -1;
         }
-        vTouchWord = that.makeSprite(wt / 2 - 128, ht - 32 - topMargin - 100, 256, 64, 256, 320);
-        vTouchNumber = that.makeSprite(wt / 2 - 16, ht - 32 - topMargin - 180, 32, 64, 256, 384);
+        vTouchWord = this.makeSprite(wt / 2 - 128, ht - 32 - topMargin - 100, 256, 64, 256, 320);
+        vTouchNumber = this.makeSprite(wt / 2 - 16, ht - 32 - topMargin - 180, 32, 64, 256, 384);
         vTouchWord.SetColor(new Color(1, 1, 1, 0.4f));
         vTouchNumber.SetColor(new Color(1, 1, 1, 0.7f));
-        that.HideSprite(vTouchWord);
-        that.HideSprite(vTouchNumber);
+        this.HideSprite(vTouchWord);
+        this.HideSprite(vTouchNumber);
         curVTouchWord = -1;
         curVTouchNumber = -1;
         gameButtons = new Sprite[4];
-        gameButtons[0] = that.makeSprite(0, 0, 48, 48, 256, 0);
-        gameButtons[1] = that.makeSprite(0, 0, 48, 48, 304, 0);
-        gameButtons[2] = that.makeSprite(0, 0, 48, 48, 356, 0);
-        gameButtons[3] = that.makeSprite(0, 0, 48, 48, 407, 0);
-        that.SetSpriteOffset(gameButtons[0], wt - 195, 50, 60f / sdp, 60f / sdp);
-        that.SetSpriteOffset(gameButtons[1], wt - 132, 103, 60f / sdp, 60f / sdp);
-        that.SetSpriteOffset(gameButtons[2], wt - 68, 50, 60f / sdp, 60f / sdp);
-        that.SetSpriteOffset(gameButtons[3], wt - 132, 0, 60f / sdp, 60f / sdp);
+        gameButtons[0] = this.makeSprite(0, 0, 48, 48, 256, 0);
+        gameButtons[1] = this.makeSprite(0, 0, 48, 48, 304, 0);
+        gameButtons[2] = this.makeSprite(0, 0, 48, 48, 356, 0);
+        gameButtons[3] = this.makeSprite(0, 0, 48, 48, 407, 0);
+        this.SetSpriteOffset(gameButtons[0], wt - 195, 50, 60f / sdp, 60f / sdp);
+        this.SetSpriteOffset(gameButtons[1], wt - 132, 103, 60f / sdp, 60f / sdp);
+        this.SetSpriteOffset(gameButtons[2], wt - 68, 50, 60f / sdp, 60f / sdp);
+        this.SetSpriteOffset(gameButtons[3], wt - 132, 0, 60f / sdp, 60f / sdp);
         for (j = 0; j < 4; j += 1) gameButtons[j].SetColor(new Color(1, 1, 1, 0.4f));
         curGameButton = 0;
         if (GAME.mode == GameDefine.MODE_EXHIBITION) {
             lapDisplay = new Sprite[3];
-            lapDisplay[0] = that.makeSprite(wt / 2 + 32, ht - 25 - topMargin, 16, 16, 0, 80);
-            lapDisplay[1] = that.makeSprite(wt / 2 + 32 + 29, ht - 25 - topMargin, 16, 16, 32, 80);
-            lapDisplay[2] = that.makeSprite(wt / 2 + 32 + 15, ht - 25 - topMargin, 16, 16, 112, 96);
+            lapDisplay[0] = this.makeSprite(wt / 2 + 32, ht - 25 - topMargin, 16, 16, 0, 80);
+            lapDisplay[1] = this.makeSprite(wt / 2 + 32 + 29, ht - 25 - topMargin, 16, 16, 32, 80);
+            lapDisplay[2] = this.makeSprite(wt / 2 + 32 + 15, ht - 25 - topMargin, 16, 16, 112, 96);
             curLap = 0;
-            lapName = that.makeSprite(wt / 2 + 32 + 2, ht - 10 - topMargin, 36, 16, 406, 118);
+            lapName = this.makeSprite(wt / 2 + 32 + 2, ht - 10 - topMargin, 36, 16, 406, 118);
         }
         float u = 0;
         float v = 0;
@@ -235,8 +234,8 @@ public class SpriteOverlay : MonoBehaviour
                 u = 218;
                 v = 0;
             }
-            rkFace[i] = that.makeSprite(wt - 25, ht - 32, 32, 32, u, v);
-            that.SetSpriteOffset(rkFace[i], wt + 25, 0, faceSize / sdp, faceSize / sdp);
+            rkFace[i] = this.makeSprite(wt - 25, ht - 32, 32, 32, u, v);
+            this.SetSpriteOffset(rkFace[i], wt + 25, 0, faceSize / sdp, faceSize / sdp);
         }
         int hoop_cnt;
         int fld;
@@ -271,8 +270,8 @@ public class SpriteOverlay : MonoBehaviour
             hoopHit = new bool[hoop_cnt];
             for (i = 0; i < hoop_cnt; i += 1) {
                 d = (System.Convert.ToSingle((((int)GAME.dist_start) - hoop_dst[i]))) / GAME.dist_start;
-                rkHoop[i] = that.makeSprite(wt - 30, ht - topMargin - 37 - d * 140 - 32, 32, 32, 208, 176);
-                that.SetSpriteOffset(rkHoop[i], wt - 30, ht - topMargin - 24 - 37 - d * 140 + 8, 24f / sdp, 24f / sdp);
+                rkHoop[i] = this.makeSprite(wt - 30, ht - topMargin - 37 - d * 140 - 32, 32, 32, 208, 176);
+                this.SetSpriteOffset(rkHoop[i], wt - 30, ht - topMargin - 24 - 37 - d * 140 + 8, 24f / sdp, 24f / sdp);
                 curHoop[i] = 1;
                 hoopHit[i] = false;
             }
@@ -280,50 +279,50 @@ public class SpriteOverlay : MonoBehaviour
             int timeDisplayShift = twc * 6 + 8;
             timeClock = new Sprite[8];
             curTimeClock = new int[8];
-            timeClock[0] = that.makeSprite(wt / 2 - (timeDisplayShift / 2), ht - 32 - topMargin, 16, 32, 0, 0);
-            timeClock[1] = that.makeSprite(wt / 2 - (timeDisplayShift / 2) + twc, ht - 32 - topMargin, 16, 32, 0, 0);
-            timeClock[6] = that.makeSprite(wt / 2 - (timeDisplayShift / 2) + twc * 2, ht - 32 - topMargin, 16, 32, 0, 0);
-            timeClock[2] = that.makeSprite(wt / 2 - (timeDisplayShift / 2) + twc * 2 + 4, ht - 32 - topMargin, 16, 32, 0, 0);
-            timeClock[3] = that.makeSprite(wt / 2 - (timeDisplayShift / 2) + twc * 3 + 4, ht - 32 - topMargin, 16, 32, 0, 0);
-            timeClock[7] = that.makeSprite(wt / 2 - (timeDisplayShift / 2) + twc * 4 + 4, ht - 32 - topMargin, 16, 32, 0, 0);
-            timeClock[4] = that.makeSprite(wt / 2 - (timeDisplayShift / 2) + twc * 4 + 8, ht - 32 - topMargin, 16, 32, 0, 0);
-            timeClock[5] = that.makeSprite(wt / 2 - (timeDisplayShift / 2) + twc * 5 + 8, ht - 32 - topMargin, 16, 32, 0, 0);
+            timeClock[0] = this.makeSprite(wt / 2 - (timeDisplayShift / 2), ht - 32 - topMargin, 16, 32, 0, 0);
+            timeClock[1] = this.makeSprite(wt / 2 - (timeDisplayShift / 2) + twc, ht - 32 - topMargin, 16, 32, 0, 0);
+            timeClock[6] = this.makeSprite(wt / 2 - (timeDisplayShift / 2) + twc * 2, ht - 32 - topMargin, 16, 32, 0, 0);
+            timeClock[2] = this.makeSprite(wt / 2 - (timeDisplayShift / 2) + twc * 2 + 4, ht - 32 - topMargin, 16, 32, 0, 0);
+            timeClock[3] = this.makeSprite(wt / 2 - (timeDisplayShift / 2) + twc * 3 + 4, ht - 32 - topMargin, 16, 32, 0, 0);
+            timeClock[7] = this.makeSprite(wt / 2 - (timeDisplayShift / 2) + twc * 4 + 4, ht - 32 - topMargin, 16, 32, 0, 0);
+            timeClock[4] = this.makeSprite(wt / 2 - (timeDisplayShift / 2) + twc * 4 + 8, ht - 32 - topMargin, 16, 32, 0, 0);
+            timeClock[5] = this.makeSprite(wt / 2 - (timeDisplayShift / 2) + twc * 5 + 8, ht - 32 - topMargin, 16, 32, 0, 0);
             for (i = 0; i < 8; i += 1) {
-                that.HideSprite(timeClock[i]);
+                this.HideSprite(timeClock[i]);
                 curTimeClock[i] = -1;
             }
         }
         else if (GAME.mode == GameDefine.MODE_BOSSBATTLE) {
-            rkFace[1] = that.makeSprite(wt - 25, ht - 32, 32, 32, 144, 176);
-            that.SetSpriteOffset(rkFace[1], wt + 25, 0, faceSize / sdp, faceSize / sdp);
+            rkFace[1] = this.makeSprite(wt - 25, ht - 32, 32, 32, 144, 176);
+            this.SetSpriteOffset(rkFace[1], wt + 25, 0, faceSize / sdp, faceSize / sdp);
         }
-        hlpRect = that.makeSprite(0, 0, 1, 1, 0, 0);
-        that.HideSprite(hlpRect);
+        hlpRect = this.makeSprite(0, 0, 1, 1, 0, 0);
+        this.HideSprite(hlpRect);
         curHelp = -1;
-        cdRect = that.makeSprite(wt / 2 - 32, ht / 2 - 32, 64, 64, 0, 0);
-        that.HideSprite(cdRect);
+        cdRect = this.makeSprite(wt / 2 - 32, ht / 2 - 32, 64, 64, 0, 0);
+        this.HideSprite(cdRect);
         curCd = -1;
         countDownNum = 0;
         float l = 35;
         float t = ht - (stickW + l);
         if (GAME.control_mode == 0) {
-            joystickRect = that.makeSprite(0, 0, 128, 128, 128, 256);
+            joystickRect = this.makeSprite(0, 0, 128, 128, 128, 256);
             joystickRect.SetColor(new Color(1, 1, 1, 0.4f));
-            that.SetSpriteOffset(joystickRect, l, l, stickW / sdp, stickW / sdp);
+            this.SetSpriteOffset(joystickRect, l, l, stickW / sdp, stickW / sdp);
         }
         else {
-            joystickPush = that.makeSprite(0, 0, 30, 30, 0, 0);
+            joystickPush = this.makeSprite(0, 0, 30, 30, 0, 0);
             joystickPush.SetColor(new Color(1, 1, 1, 0.3f));
-            that.HideSprite(joystickPush);
+            this.HideSprite(joystickPush);
             curJoystickPush = -1;
         }
         stickRect = new Rect(l / sdp, t / sdp, stickW / sdp, stickW / sdp);
         curStickRect = stickRect;
-        boxY = that.fixSize(wt - 200, ht - 120, 80, 80);
-        boxA = that.fixSize(wt - 75, ht - 120, 80, 80);
-        boxX = that.fixSize(wt - 135, ht - 165, 80, 80);
-        boxB = that.fixSize(wt - 135, ht - 67, 80, 80);
-        pauseButton = that.fixSize(wt / 2 - 32 + wt / 4, 5, 30, 30);
+        boxY = this.fixSize(wt - 200, ht - 120, 80, 80);
+        boxA = this.fixSize(wt - 75, ht - 120, 80, 80);
+        boxX = this.fixSize(wt - 135, ht - 165, 80, 80);
+        boxB = this.fixSize(wt - 135, ht - 67, 80, 80);
+        pauseButton = this.fixSize(wt / 2 - 32 + wt / 4, 5, 30, 30);
         simplect = 0;
         isInit = true; 
     }
@@ -368,7 +367,7 @@ public class SpriteOverlay : MonoBehaviour
     }
 
     public virtual void LateUpdate()
-    {SpriteOverlay that = this;
+    {
         if (!isActive) return;
         if (GameDefine.IsPaused) return;
         if (!GAME.isUnityInit) return;
@@ -405,7 +404,7 @@ public class SpriteOverlay : MonoBehaviour
             }
         }
         if (GAME.mode == GameDefine.MODE_EXHIBITION) {
-            that.SetCurrentLap(GAME.cp_lap[GAME.user]);
+            this.SetCurrentLap(GAME.cp_lap[GAME.user]);
         }
         if (GAME.cp_gauge[0] > 0) {
             if (!gaugeVisible) {
@@ -420,7 +419,7 @@ public class SpriteOverlay : MonoBehaviour
                 if (gaugeWidth > cpf) {
                     gaugeWidth = cpf;
                 }
-                that.SetSpriteOffset(gaugeBar, gaugeX, gaugeY, gaugeWidth, 4f / sdp);
+                this.SetSpriteOffset(gaugeBar, gaugeX, gaugeY, gaugeWidth, 4f / sdp);
             }
             if (scf >= 48) {
                 rbix += 1;
@@ -437,10 +436,10 @@ public class SpriteOverlay : MonoBehaviour
             }
         }
         else if (gaugeVisible) {
-            that.HideSprite(gaugeBar);
+            this.HideSprite(gaugeBar);
             gaugeVisible = false;
         }
-        that.UpdateVirtualTT();
+        this.UpdateVirtualTT();
         bool bt = false;
         if (GAME.showDashButton && (simplect / 2) % 4 != 0) {
             bt = true;
@@ -459,7 +458,7 @@ public class SpriteOverlay : MonoBehaviour
             }
         }
         if (curDirectHelp >= 0) if (!directHelpSet) {
-            that.HideSprite(directHelp);
+            this.HideSprite(directHelp);
             curDirectHelp = -1;
         }
         else {
@@ -469,57 +468,57 @@ public class SpriteOverlay : MonoBehaviour
             float xx = wt / 2 - 25;
             if (curDirectHelp != 0) xx += -50 - directHelpColor.a * 20;
             else xx += 50 + directHelpColor.a * 20;
-            that.SetSpriteOffset(directHelp, xx, ht - topMargin - 100, 50f / sdp, 50f / sdp);
+            this.SetSpriteOffset(directHelp, xx, ht - topMargin - 100, 50f / sdp, 50f / sdp);
         }
         directHelpSet = false;
         if (!bt) {
             curTouch = -1;
-            that.HideSprite(touchButton);
+            this.HideSprite(touchButton);
         }
-        that.UpdateHelp();
-        if (hlp_show) that.SetHelp(hlp_msg);
+        this.UpdateHelp();
+        if (hlp_show) this.SetHelp(hlp_msg);
         else {
-            that.HideSprite(hlpRect);
+            this.HideSprite(hlpRect);
             curHelp = -1;
         }
         if (GAME.isTouchTrick) {
             if (curGameButton != -1) {
-                for (int i = 0; i < 4; i += 1) that.HideSprite(gameButtons[i]);
+                for (int i = 0; i < 4; i += 1) this.HideSprite(gameButtons[i]);
                 curGameButton = -1;
             }
             if (GAME.control_mode == 0) {
-                that.SetSpriteOffset(joystickRect, -99999, -99999, stickW / sdp, stickW / sdp);
+                this.SetSpriteOffset(joystickRect, -99999, -99999, stickW / sdp, stickW / sdp);
                 curStickRect.x = -99999;
                 curStickRect.y = -99999;
             }
             else {
                 if (curJoystickPush != -1) {
-                    that.HideSprite(joystickPush);
+                    this.HideSprite(joystickPush);
                     curJoystickPush = -1;
                 }
             }
         }
         else {
-            that.SetGameButton(GAME.button_display);
+            this.SetGameButton(GAME.button_display);
             if (GAME.control_mode == 0) {
                 if (curStickRect.x != stickRect.x || curStickRect.y != stickRect.y) {
-                    that.SetSpriteOffset(joystickRect, stickRect.x * sdp, ht - stickRect.y * sdp - stickW, stickW / sdp, stickW / sdp);
+                    this.SetSpriteOffset(joystickRect, stickRect.x * sdp, ht - stickRect.y * sdp - stickW, stickW / sdp, stickW / sdp);
                     curStickRect.x = stickRect.x;
                     curStickRect.y = stickRect.y;
                 }
             }
             else {
                 Vector2 pj = ((Vector2)GAME.jposition);
-                if (pj.x > 0.5f && pj.y < -0.7f) that.SetJoystickPush(5);
-                else if (pj.x > 0.5f && pj.y > 0.7f) that.SetJoystickPush(6);
-                else if (pj.x < -0.5f && pj.y < -0.7f) that.SetJoystickPush(4);
-                else if (pj.x < -0.5f && pj.y > 0.7f) that.SetJoystickPush(7);
-                else if (pj.x < -0.5f) that.SetJoystickPush(1);
-                else if (pj.x > 0.5f) that.SetJoystickPush(3);
-                else if (pj.y > 0.7f) that.SetJoystickPush(2);
-                else if (pj.y < -0.7f) that.SetJoystickPush(0);
+                if (pj.x > 0.5f && pj.y < -0.7f) this.SetJoystickPush(5);
+                else if (pj.x > 0.5f && pj.y > 0.7f) this.SetJoystickPush(6);
+                else if (pj.x < -0.5f && pj.y < -0.7f) this.SetJoystickPush(4);
+                else if (pj.x < -0.5f && pj.y > 0.7f) this.SetJoystickPush(7);
+                else if (pj.x < -0.5f) this.SetJoystickPush(1);
+                else if (pj.x > 0.5f) this.SetJoystickPush(3);
+                else if (pj.y > 0.7f) this.SetJoystickPush(2);
+                else if (pj.y < -0.7f) this.SetJoystickPush(0);
                 else {
-                    that.HideSprite(joystickPush);
+                    this.HideSprite(joystickPush);
                     curJoystickPush = -1;
                 }
             }
@@ -527,17 +526,17 @@ public class SpriteOverlay : MonoBehaviour
         simplect += 1;
     }
     public virtual void startGUI()
-{SpriteOverlay that = this;
+{
         if (countDownNum > 0 && countDownNum <= 4) {
             SetCd(countDownNum - 1);
             if (countDownNum < 4) {
                 if (countDownNumAge <= 0.3f) {
                     float cf = 64 + 256 * ((0.3f - countDownNumAge) / 0.3f);
-                    that.SetSpriteOffset(cdRect, wt / 2 - cf / 2, ht / 2 - cf / 2, cf / sdp, cf / sdp);
+                    this.SetSpriteOffset(cdRect, wt / 2 - cf / 2, ht / 2 - cf / 2, cf / sdp, cf / sdp);
                     cdRect.SetColor(new Color(1, 1, 1, countDownNumAge / 0.4f));
                 }
                 else if (countDownNumAge < 1000) {
-                    that.SetSpriteOffset(cdRect, wt / 2 - 32, ht / 2 - 32, 64f / sdp, 64f / sdp);
+                    this.SetSpriteOffset(cdRect, wt / 2 - 32, ht / 2 - 32, 64f / sdp, 64f / sdp);
                     cdRect.SetColor(new Color(1, 1, 1, 0.75f));
                     countDownNumAge = 1001;
                 }
@@ -546,11 +545,11 @@ public class SpriteOverlay : MonoBehaviour
                 if (countDownNumAge <= 0.3f) {
                     float cf = 156 + 256 * ((0.3f - countDownNumAge) / 0.3f);
                     float cf2 = 64 + 256 * ((0.3f - countDownNumAge) / 0.3f);
-                    that.SetSpriteOffset(cdRect, wt / 2 - cf / 2, ht / 2 - cf2 / 2, cf / sdp, cf2 / sdp);
+                    this.SetSpriteOffset(cdRect, wt / 2 - cf / 2, ht / 2 - cf2 / 2, cf / sdp, cf2 / sdp);
                     cdRect.SetColor(new Color(1, 1, 1, countDownNumAge / 0.4f));
                 }
                 else if (countDownNumAge < 1000) {
-                    that.SetSpriteOffset(cdRect, wt / 2 - 77, ht / 2 - 32, 156f / sdp, 64f / sdp);
+                    this.SetSpriteOffset(cdRect, wt / 2 - 77, ht / 2 - 32, 156f / sdp, 64f / sdp);
                     cdRect.SetColor(new Color(1, 1, 1, 0.75f));
                     countDownNumAge = 1001;
                 }
@@ -559,14 +558,14 @@ public class SpriteOverlay : MonoBehaviour
             if (countDownNum == 4) {
                 goAge += ELAPSED_TIME;
                 if (goAge > 1.5f) {
-                    that.HideSprite(cdRect);
+                    this.HideSprite(cdRect);
                     curCd = -1;
                     countDownNum = 0;
                 }
             }
         }
         else if (curCd >= 0) {
-            that.HideSprite(cdRect);
+            this.HideSprite(cdRect);
             curCd = -1;
         }
     }public virtual void UpdateRankLine()
@@ -622,29 +621,28 @@ public class SpriteOverlay : MonoBehaviour
         }
     }
 }public virtual void UpdateShot()
-    {SpriteOverlay that = this;
+    {
         if (!GAME.rule_shot) return;
         if (GAME.ShotUsable(GAME.user)) {
-            if (curShotLvl != GAME.cp_slvl[GAME.user]) that.SetShotLevel(GAME.cp_slvl[GAME.user]);
-            if (GAME.mode == GameDefine.MODE_BOSSBATTLE) that.SetShot(7);
-            else that.SetShot(GAME.PLAYER_SELECT_CHAR);
+            if (curShotLvl != GAME.cp_slvl[GAME.user]) this.SetShotLevel(GAME.cp_slvl[GAME.user]);
+            if (GAME.mode == GameDefine.MODE_BOSSBATTLE) this.SetShot(7);
+            else this.SetShot(GAME.PLAYER_SELECT_CHAR);
         }
         else if (curShot != -1) {
-            that.HideSprite(shotObject);
-            that.HideSprite(shotLevel);
+            this.HideSprite(shotObject);
+            this.HideSprite(shotLevel);
             curShot = -1;
             curShotLvl = -1;
         }
     }
     public virtual void UpdateItem() {
-        SpriteOverlay that = this;
         if (GAME.cp_item[GAME.user] == GameDefine.ITEM_RANDOM) {
             if (lastRandom == -1) {
                 lastRandom = (int)(Random.value * 100 % ((int)9));
-                that.SetItem(lastRandom);
+                this.SetItem(lastRandom);
             }
             else {
-                that.SetItem(lastRandom);
+                this.SetItem(lastRandom);
                 lastRandom = -1;
             }
         }
@@ -678,18 +676,18 @@ public class SpriteOverlay : MonoBehaviour
             else if (switchVariable48 == 11) {
                 item_ix = 8;
             }
-            that.SetItem(item_ix);
+            this.SetItem(item_ix);
             lastRandom = -1;
         }
         else if (curItem != -1) {
-            that.HideSprite(itemObject);
+            this.HideSprite(itemObject);
             curItem = -1;
         }
         if (GAME.cp_icnt[0] > 0) {
-            that.SetItemInfo(GAME.cp_icnt[0]);
+            this.SetItemInfo(GAME.cp_icnt[0]);
         }
         else if (curItemInfo != -1) {
-            that.HideSprite(itemInfo);
+            this.HideSprite(itemInfo);
             curItemInfo = -1;
         }
     }
@@ -721,87 +719,86 @@ public class SpriteOverlay : MonoBehaviour
         spriteManager.UpdateUV(vTouchNumber);
     }
 }
-    private void SetJoystickPush(int i) {SpriteOverlay that = this;
+    private void SetJoystickPush(int i) {
         if (curJoystickPush == i) return;
         curJoystickPush = i;
         joystickPush.RePositionUVs(spriteManager.PixelCoordToUVCoord(263 + 32 * (i % 4), 103 + 32 * (i / 4) + 32), spriteManager.PixelSpaceToUVSpace(32, 32));
         spriteManager.UpdateUV(joystickPush);
         int switchVariable63 = i;
         if (switchVariable63 == 0) {
-            that.SetSpriteOffset(joystickPush, 57, 110, 32f / sdp, 32f / sdp);
+            this.SetSpriteOffset(joystickPush, 57, 110, 32f / sdp, 32f / sdp);
         }
         else if (switchVariable63 == 1) {
-            that.SetSpriteOffset(joystickPush, 7, 61, 32f / sdp, 32f / sdp);
+            this.SetSpriteOffset(joystickPush, 7, 61, 32f / sdp, 32f / sdp);
         }
         else if (switchVariable63 == 2) {
-            that.SetSpriteOffset(joystickPush, 56, 11, 32f / sdp, 32f / sdp);
+            this.SetSpriteOffset(joystickPush, 56, 11, 32f / sdp, 32f / sdp);
         }
         else if (switchVariable63 == 3) {
-            that.SetSpriteOffset(joystickPush, 105, 61, 32f / sdp, 32f / sdp);
+            this.SetSpriteOffset(joystickPush, 105, 61, 32f / sdp, 32f / sdp);
         }
         else if (switchVariable63 == 4) {
-            that.SetSpriteOffset(joystickPush, 14, 103, 32f / sdp, 32f / sdp);
+            this.SetSpriteOffset(joystickPush, 14, 103, 32f / sdp, 32f / sdp);
         }
         else if (switchVariable63 == 5) {
-            that.SetSpriteOffset(joystickPush, 98, 103, 32f / sdp, 32f / sdp);
+            this.SetSpriteOffset(joystickPush, 98, 103, 32f / sdp, 32f / sdp);
         }
         else if (switchVariable63 == 6) {
-            that.SetSpriteOffset(joystickPush, 98, 19, 32f / sdp, 32f / sdp);
+            this.SetSpriteOffset(joystickPush, 98, 19, 32f / sdp, 32f / sdp);
         }
         else if (switchVariable63 == 7) {
-            that.SetSpriteOffset(joystickPush, 14, 19, 32f / sdp, 32f / sdp);
+            this.SetSpriteOffset(joystickPush, 14, 19, 32f / sdp, 32f / sdp);
         }
     }
     private void UpdateVirtualTT()
     {
-        SpriteOverlay that = this;
         int ix;
         if (GAME.isTouchTrick) {
             switch (GAME.touchPattern) {
                 case 1:
                 {
                     if (GAME.touchSeq[0] != curVTouchPad[0]) {
-                        that.SetTouchPad(0, GAME.touchSeq[0]);
-                        that.SetSpriteOffset(vTouchPad[0], wt / 2 - 40, ht / 2 - 40, 80f / sdp, 80f / sdp);
+                        this.SetTouchPad(0, GAME.touchSeq[0]);
+                        this.SetSpriteOffset(vTouchPad[0], wt / 2 - 40, ht / 2 - 40, 80f / sdp, 80f / sdp);
                     }
                     break;
                 }
                 case 2:
                 {
                     if (GAME.touchSeq[0] != curVTouchPad[0]) {
-                        that.SetTouchPad(0, GAME.touchSeq[0]);
-                        that.SetSpriteOffset(vTouchPad[0], wt / 2 - 40 - 100, ht / 2 - 40, 80f / sdp, 80f / sdp);
+                        this.SetTouchPad(0, GAME.touchSeq[0]);
+                        this.SetSpriteOffset(vTouchPad[0], wt / 2 - 40 - 100, ht / 2 - 40, 80f / sdp, 80f / sdp);
                     }
                     if (GAME.touchSeq[1] != curVTouchPad[1]) {
-                        that.SetTouchPad(1, GAME.touchSeq[1]);
-                        that.SetSpriteOffset(vTouchPad[1], wt / 2 - 40 + 100, ht / 2 - 40, 80f / sdp, 80f / sdp);
+                        this.SetTouchPad(1, GAME.touchSeq[1]);
+                        this.SetSpriteOffset(vTouchPad[1], wt / 2 - 40 + 100, ht / 2 - 40, 80f / sdp, 80f / sdp);
                     }
                     break;
                 }
                 case 3:
                 {
                     if (GAME.touchSeq[0] != curVTouchPad[0]) {
-                        that.SetTouchPad(0, GAME.touchSeq[0]);
-                        that.SetSpriteOffset(vTouchPad[0], wt / 2 - 40 - 100, ht / 2 - 40 + 50, 80f / sdp, 80f / sdp);
+                        this.SetTouchPad(0, GAME.touchSeq[0]);
+                        this.SetSpriteOffset(vTouchPad[0], wt / 2 - 40 - 100, ht / 2 - 40 + 50, 80f / sdp, 80f / sdp);
                     }
                     if (GAME.touchSeq[1] != curVTouchPad[1]) {
-                        that.SetTouchPad(1, GAME.touchSeq[1]);
-                        that.SetSpriteOffset(vTouchPad[1], wt / 2 - 40 + 100, ht / 2 - 40 + 50, 80f / sdp, 80f / sdp);
+                        this.SetTouchPad(1, GAME.touchSeq[1]);
+                        this.SetSpriteOffset(vTouchPad[1], wt / 2 - 40 + 100, ht / 2 - 40 + 50, 80f / sdp, 80f / sdp);
                     }
                     if (GAME.touchSeq[2] != curVTouchPad[2]) {
-                        that.SetTouchPad(2, GAME.touchSeq[2]);
-                        that.SetSpriteOffset(vTouchPad[2], wt / 2 - 40 - 100, ht / 2 - 40 - 50, 80f / sdp, 80f / sdp);
+                        this.SetTouchPad(2, GAME.touchSeq[2]);
+                        this.SetSpriteOffset(vTouchPad[2], wt / 2 - 40 - 100, ht / 2 - 40 - 50, 80f / sdp, 80f / sdp);
                     }
                     if (GAME.touchSeq[3] != curVTouchPad[3]) {
-                        that.SetTouchPad(3, GAME.touchSeq[3]);
-                        that.SetSpriteOffset(vTouchPad[3], wt / 2 - 40 + 100, ht / 2 - 40 - 50, 80f / sdp, 80f / sdp);
+                        this.SetTouchPad(3, GAME.touchSeq[3]);
+                        this.SetSpriteOffset(vTouchPad[3], wt / 2 - 40 + 100, ht / 2 - 40 - 50, 80f / sdp, 80f / sdp);
                     }
                     break;
                 }
                 case 4:
                 {
-                    if (curVTouchWord == -1) that.SetTouchWord(0);
-                    that.SetTouchNumber(GAME.touchSeq[0]);
+                    if (curVTouchWord == -1) this.SetTouchWord(0);
+                    this.SetTouchNumber(GAME.touchSeq[0]);
                     break;
                 }
             }
@@ -809,15 +806,15 @@ public class SpriteOverlay : MonoBehaviour
         }
         else if (curTouchShow) {
             for (ix = 0; ix < 4; ix += 1) if (curVTouchPad[ix] != -1) {
-                that.HideSprite(vTouchPad[ix]);
+                this.HideSprite(vTouchPad[ix]);
                 curVTouchPad[ix] = -1;
             }
             if (curVTouchNumber != -1) {
-                that.HideSprite(vTouchNumber);
+                this.HideSprite(vTouchNumber);
                 curVTouchNumber = -1;
             }
             if (curVTouchWord != -1) {
-                that.HideSprite(vTouchWord);
+                this.HideSprite(vTouchWord);
                 curVTouchWord = -1;
             }
             curTouchShow = false;
@@ -825,47 +822,46 @@ public class SpriteOverlay : MonoBehaviour
     }
     public virtual void UpdateTime()
     {
-        SpriteOverlay that = this;
         float dispt = (GAME.mode != GameDefine.MODE_SLALOM ? GAME.cp_time : GAME.cp_timeleft);
         if (dispt >= 6000) {
-            that.SetTimeClock(0, 9);
-            that.SetTimeClock(1, 9);
-            that.SetTimeClock(2, 5);
-            that.SetTimeClock(3, 9);
-            that.SetTimeClock(4, 9);
-            that.SetTimeClock(5, 9);
-            that.SetTimeClock(6, 10);
-            that.SetTimeClock(7, 10);
+            this.SetTimeClock(0, 9);
+            this.SetTimeClock(1, 9);
+            this.SetTimeClock(2, 5);
+            this.SetTimeClock(3, 9);
+            this.SetTimeClock(4, 9);
+            this.SetTimeClock(5, 9);
+            this.SetTimeClock(6, 10);
+            this.SetTimeClock(7, 10);
         }
         else if (dispt <= 0) {
-            that.SetTimeClock(0, 0);
-            that.SetTimeClock(1, 0);
-            that.SetTimeClock(2, 0);
-            that.SetTimeClock(3, 0);
-            that.SetTimeClock(4, 0);
-            that.SetTimeClock(5, 0);
-            that.SetTimeClock(6, 10);
-            that.SetTimeClock(7, 10);
+            this.SetTimeClock(0, 0);
+            this.SetTimeClock(1, 0);
+            this.SetTimeClock(2, 0);
+            this.SetTimeClock(3, 0);
+            this.SetTimeClock(4, 0);
+            this.SetTimeClock(5, 0);
+            this.SetTimeClock(6, 10);
+            this.SetTimeClock(7, 10);
         }
         else {
             float tfm = (dispt) / 60;
             int tix;
             tix = ((int)(tfm / 10));
-            that.SetTimeClock(0, tix);
+            this.SetTimeClock(0, tix);
             tix = ((int)(tfm % 10));
-            that.SetTimeClock(1, tix);
+            this.SetTimeClock(1, tix);
             tfm = dispt % 60;
             tix = ((int)(tfm / 10));
-            that.SetTimeClock(2, tix);
+            this.SetTimeClock(2, tix);
             tix = ((int)(tfm % 10));
-            that.SetTimeClock(3, tix);
+            this.SetTimeClock(3, tix);
             tfm = (dispt - Mathf.Abs((int)dispt)) * 100;
             tix = ((int)(tfm / 10));
-            that.SetTimeClock(4, tix);
+            this.SetTimeClock(4, tix);
             tix = ((int)(tfm % 10));
-            that.SetTimeClock(5, tix);
-            that.SetTimeClock(6, 10);
-            that.SetTimeClock(7, 10);
+            this.SetTimeClock(5, tix);
+            this.SetTimeClock(6, 10);
+            this.SetTimeClock(7, 10);
         }
     }
     private void SetTimeClock(int place, int i) {
@@ -948,7 +944,7 @@ public class SpriteOverlay : MonoBehaviour
         }
     }
     public virtual void UpdateHelp()
-    {SpriteOverlay that = this;
+    {
         if (hlp_stat == 0) return;
         hlp_cnt += 1;
         int switchVariable77 = hlp_stat;
@@ -956,7 +952,7 @@ public class SpriteOverlay : MonoBehaviour
             hlp_show = true;
             if (hlp_x < (targetWidth - hlp_w) / 2) {
                 hlp_x = hlp_x + 15;
-                that.SetSpriteOffset(hlpRect, hlp_x, ht - 66, hlp_w / sdp, 16f / sdp);
+                this.SetSpriteOffset(hlpRect, hlp_x, ht - 66, hlp_w / sdp, 16f / sdp);
             }
             else {
                 hlp_stat += 1;
@@ -980,7 +976,7 @@ public class SpriteOverlay : MonoBehaviour
                 hlp_stat = 0;
                 hlp_show = false;
             }
-            else that.SetSpriteOffset(hlpRect, hlp_x, ht - 66, hlp_w / sdp, 16f / sdp);
+            else this.SetSpriteOffset(hlpRect, hlp_x, ht - 66, hlp_w / sdp, 16f / sdp);
         }
     }
     private void HideSprite(Sprite sp) {
@@ -988,14 +984,14 @@ public class SpriteOverlay : MonoBehaviour
         spriteManager.UpdateUV(sp);
     }
     public virtual void SetHitHoop(int ix)
-    {SpriteOverlay that = this;
+    {
         hoopHit[ix] = true;
-        that.SetHoop(ix, 0);
+        this.SetHoop(ix, 0);
     }
     public virtual void showDirectHelp(int dr)
-    {SpriteOverlay that = this;
+    {
         int sprid = (dr > 0 ? 0 : 1);
-        that.SetDirectHelp(sprid);
+        this.SetDirectHelp(sprid);
         directHelpSet = true;
     }
     public virtual void DoCountdown(float _time)

@@ -719,8 +719,7 @@ public	class	AIPlayer : MonoBehaviour
 				{
 					next_position = next_position + 1;
 					pos = AIRouteDataClass.GetRoutePosition(_field_no, route_no,  next_position);
-								AIPlayer ai = this;
-					ai.fbig_jump = ((_rand % 100) < _ai_data.jump_big || (pos.type & this.AIPosition_JUMP_S) != 0);
+					fbig_jump = ((_rand % 100) < _ai_data.jump_big || (pos.type & this.AIPosition_JUMP_S) != 0);
 						change_ai();
 					change_route(_rand);
 					return;
@@ -739,8 +738,7 @@ public	class	AIPlayer : MonoBehaviour
 	
 					next_position = next_position + 1;
 					pos = AIRouteDataClass.GetRoutePosition(_field_no, route_no,  next_position);
-					AIPlayer ai = this;
-					ai.fbig_jump = ((_rand % 100) < _ai_data.jump_big || (pos.type & this.AIPosition_JUMP_S) != 0);
+					fbig_jump = ((_rand % 100) < _ai_data.jump_big || (pos.type & this.AIPosition_JUMP_S) != 0);
 					change_ai();
 					change_route(_rand);
 					return;
@@ -763,8 +761,7 @@ public	class	AIPlayer : MonoBehaviour
 			{
 				next_position = next_position + 1;
 				pos = AIRouteDataClass.GetRoutePosition(_field_no, route_no,  next_position);
-				AIPlayer ai = this;
-				ai.fbig_jump = ((_rand % 100) < _ai_data.jump_big || (pos.type & this.AIPosition_JUMP_S) != 0);
+				fbig_jump = ((_rand % 100) < _ai_data.jump_big || (pos.type & this.AIPosition_JUMP_S) != 0);
 				change_ai();
 				change_route(_rand);
 				return;

@@ -575,7 +575,6 @@ public class PlayerMotion : MonoBehaviour
 
 	public virtual void  exec()
 	{
-		PlayerMotion playerMotion = this;
 		motion_state = playerController.motion_state;
 		checked
 		{
@@ -600,85 +599,85 @@ public class PlayerMotion : MonoBehaviour
 		}
 		if (!motion_state[53] && !motion_playing[53])
 		{
-			playerMotion.FadeSlide();
-			playerMotion.checkCrossFade(16, true);
-			playerMotion.checkCrossFade(48, true);
+			this.FadeSlide();
+			this.checkCrossFade(16, true);
+			this.checkCrossFade(48, true);
 		}
-		playerMotion.checkCrossFade(23, true);
+		this.checkCrossFade(23, true);
 		if (!motion_state[52] && !motion_playing[52])
 		{
-			playerMotion.checkCrossFade(0, false);
-			playerMotion.checkCrossFade(56, true);
+			this.checkCrossFade(0, false);
+			this.checkCrossFade(56, true);
 		}
-		playerMotion.KillFadeIn(1, -2, 0.66666f);
-		playerMotion.KillFadeIn(2, -2, 0.66666f);
-		playerMotion.KillFadeIn(3, -1.5f, 0.4999999f);
-		playerMotion.KillFadeIn(4, -1.5f, 0.3666666f);
-		playerMotion.KillFadeIn(5, -1.5f, 0);
-		playerMotion.KillFadeIn(6, -1.5f, 0);
-		playerMotion.KillFadeIn(7, -1.5f, 0);
-		playerMotion.KillFadeIn(8, -1.5f, 0);
-		playerMotion.KillFadeIn(17, -2, 0.8333333f);
-		playerMotion.KillFadeIn(18, -2, 0.8333333f);
-		playerMotion.FadeInAndOut(1);
-		playerMotion.FadeInAndOut(2);
-		playerMotion.FadeInAndOut(3);
-		playerMotion.FadeInAndOut(4);
-		playerMotion.FadeInToLoopAndOut(5, 64);
-		playerMotion.FadeInToLoopAndOut(6, 65);
-		playerMotion.FadeInToLoopAndOut(7, 66);
-		playerMotion.FadeInToLoopAndOut(8, 67);
-		playerMotion.checkCrossFade(42, false);
-		playerMotion.QuickPlay(41, 0.05f);
-		playerMotion.checkToGoofy(53);
-		playerMotion.checkToGoofy(52);
-		playerMotion.checkCrossFade(45, false);
-		playerMotion.ForcePlay(46);
-		playerMotion.ForcePlay(47);
-		playerMotion.QuickPlay(51, 0.05f);
-		playerMotion.QuickPlay(12, 0.2f);
-		playerMotion.QuickPlay(60, 0.05f);
-		playerMotion.QuickPlay(61, 0.05f);
-		playerMotion.QuickPlay(62, 0.05f);
-		playerMotion.QuickPlay(63, 0.05f);
-		playerMotion.checkCrossFade(13, false);
-		playerMotion.checkCrossFade(14, false);
-		playerMotion.checkCrossFade(68, false);
-		playerMotion.checkCrossFade(69, false);
-		playerMotion.checkCrossFade(20, false);
-		playerMotion.checkCrossFade(26, false);
-		playerMotion.checkCrossFade(17, false);
-		playerMotion.checkCrossFade(18, false);
-		playerMotion.WaitForEnd(49, false, true, 0.1f);
-		playerMotion.WaitForEnd(50, false, true, 0.1f);
-		playerMotion.WaitForEnd(19, false, false, 0.1f);
-		playerMotion.WaitForEnd(25, false, true, 0.1f);
-		playerMotion.WaitForEnd(27, false, true, 0.1f);
-		playerMotion.WaitForEnd(28, false, false, 0.1f);
-		playerMotion.WaitForEnd(24, false, false, 0.1f);
-		playerMotion.WaitForEnd(29, false, false, 0.1f);
-		playerMotion.WaitForEnd(30, false, false, 0.1f);
-		playerMotion.WaitForEnd(31, false, false, 0.1f);
-		playerMotion.checkCrossFade(32, false);
-		playerMotion.checkCrossFade(33, false);
-		playerMotion.checkCrossFade(34, false);
-		playerMotion.checkCrossFade(35, false);
-		playerMotion.checkCrossFade(36, false);
-		playerMotion.WaitForEnd(55, false, false, 0);
-		playerMotion.checkCrossFade(37, false);
-		playerMotion.checkCrossFade(38, false);
-		playerMotion.checkCrossFade(39, false);
-		playerMotion.checkCrossFade(40, false);
-		playerMotion.checkCrossFade(47, false);
-		playerMotion.checkCrossFadeLoopFrom(70, false, 1);
-		playerMotion.checkCrossFadeLoopFrom(71, false, 0.7f);
-		playerMotion.checkCrossFadeLoopFrom(72, false, 0.7f);
-		playerMotion.checkCrossFadeFall(15);
-		playerMotion.checkCrossFadeLand(9);
-		playerMotion.checkCrossFadeLand(54);
-		playerMotion.checkCrossFade(57, false);
-		playerMotion.checkCrossFade(58, false);
-		playerMotion.checkCrossFade(59, false);
+		this.KillFadeIn(1, -2, 0.66666f);
+		this.KillFadeIn(2, -2, 0.66666f);
+		this.KillFadeIn(3, -1.5f, 0.4999999f);
+		this.KillFadeIn(4, -1.5f, 0.3666666f);
+		this.KillFadeIn(5, -1.5f, 0);
+		this.KillFadeIn(6, -1.5f, 0);
+		this.KillFadeIn(7, -1.5f, 0);
+		this.KillFadeIn(8, -1.5f, 0);
+		this.KillFadeIn(17, -2, 0.8333333f);
+		this.KillFadeIn(18, -2, 0.8333333f);
+		this.FadeInAndOut(1);
+		this.FadeInAndOut(2);
+		this.FadeInAndOut(3);
+		this.FadeInAndOut(4);
+		this.FadeInToLoopAndOut(5, 64);
+		this.FadeInToLoopAndOut(6, 65);
+		this.FadeInToLoopAndOut(7, 66);
+		this.FadeInToLoopAndOut(8, 67);
+		this.checkCrossFade(42, false);
+		this.QuickPlay(41, 0.05f);
+		this.checkToGoofy(53);
+		this.checkToGoofy(52);
+		this.checkCrossFade(45, false);
+		this.ForcePlay(46);
+		this.ForcePlay(47);
+		this.QuickPlay(51, 0.05f);
+		this.QuickPlay(12, 0.2f);
+		this.QuickPlay(60, 0.05f);
+		this.QuickPlay(61, 0.05f);
+		this.QuickPlay(62, 0.05f);
+		this.QuickPlay(63, 0.05f);
+		this.checkCrossFade(13, false);
+		this.checkCrossFade(14, false);
+		this.checkCrossFade(68, false);
+		this.checkCrossFade(69, false);
+		this.checkCrossFade(20, false);
+		this.checkCrossFade(26, false);
+		this.checkCrossFade(17, false);
+		this.checkCrossFade(18, false);
+		this.WaitForEnd(49, false, true, 0.1f);
+		this.WaitForEnd(50, false, true, 0.1f);
+		this.WaitForEnd(19, false, false, 0.1f);
+		this.WaitForEnd(25, false, true, 0.1f);
+		this.WaitForEnd(27, false, true, 0.1f);
+		this.WaitForEnd(28, false, false, 0.1f);
+		this.WaitForEnd(24, false, false, 0.1f);
+		this.WaitForEnd(29, false, false, 0.1f);
+		this.WaitForEnd(30, false, false, 0.1f);
+		this.WaitForEnd(31, false, false, 0.1f);
+		this.checkCrossFade(32, false);
+		this.checkCrossFade(33, false);
+		this.checkCrossFade(34, false);
+		this.checkCrossFade(35, false);
+		this.checkCrossFade(36, false);
+		this.WaitForEnd(55, false, false, 0);
+		this.checkCrossFade(37, false);
+		this.checkCrossFade(38, false);
+		this.checkCrossFade(39, false);
+		this.checkCrossFade(40, false);
+		this.checkCrossFade(47, false);
+		this.checkCrossFadeLoopFrom(70, false, 1);
+		this.checkCrossFadeLoopFrom(71, false, 0.7f);
+		this.checkCrossFadeLoopFrom(72, false, 0.7f);
+		this.checkCrossFadeFall(15);
+		this.checkCrossFadeLand(9);
+		this.checkCrossFadeLand(54);
+		this.checkCrossFade(57, false);
+		this.checkCrossFade(58, false);
+		this.checkCrossFade(59, false);
 	}
 
 	public virtual void  StopAll()
