@@ -100,7 +100,6 @@ public class WtResult : MonoBehaviour
         borderRect[3] = fixSize(screenW - (float)borderTex[0].width, screenH - (float)(borderTex[0].height * 2), borderTex[0].width, borderTex[0].height);
         borderRect[4] = fixSize(borderTex[0].width, screenH - (float)borderTex[0].height, screenW - (float)(borderTex[0].width * 2), borderTex[4].height);
         borderRect[5] = checked(fixSize(borderTex[0].width, screenH - (float)(borderTex[0].height * 2), screenW - (float)(borderTex[0].width * 2), borderTex[5].height));
-        borderPointTex = Resources.Load("img/wtresult/stm_w_point") as Texture;
         borderPointRect = fixSize(40f, screenH - (float)(borderTex[0].height * 2) - borderPointTex.height + 12, borderPointTex.width, borderPointTex.height);
         SetLine(0, 1);
     }
