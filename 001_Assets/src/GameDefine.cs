@@ -748,12 +748,12 @@ public class GameDefine : MonoBehaviour
 		Transform itemPool = transform.Find("item_pool");
 		if (itemPool != null)
 		{
-			transform.Find("item_pool").gameObject.transform.position = a;
+			itemPool.position = a;
 		}
 		Transform shotPool = transform.Find("shot_pool");
 		if (shotPool != null)
 		{
-			transform.Find("shot_pool").gameObject.transform.position = a;
+			shotPool.position = a;
 		}
 		int num = default(int);
 		for (num = 0; num < preinitgoN; num++)
