@@ -90,12 +90,18 @@ public class RidingTests
 	}
 
 	// Grade C stage 3: slalom in HK, the floor laid through the first hoop's foot. Steered left onto it, the rider passes
-	// the hoop for 5 s more; the hoop counts once. The symbols stand off the floor, so the rider is put at one: 100 points.
+	// the hoop for 5 s more, though another trigger went through it first; the hoop counts once. The symbols stand off the
+	// floor, so the rider is put at one: 100 points.
 	[Fact]
 	public void SlalomHoopsAddTimeOnceAndSymbolsAddPoints()
 	{
 		Ride("game_hk_slalom", "CHAR_SET=2", "CLASS_TYPE=2", "WHICH_WT=0", "STAGE_SET=2", "ENTER_SET=0", "GAME_MODE=1", "GAME_COURSE=hk");
 		ObjectArrays course = GameObject.Find("course").GetComponent<ObjectArrays>();
+		GameObject snowball = new GameObject("snowball");	// another trigger through the hoop before the rider
+		snowball.AddComponent<SphereCollider>().isTrigger = true;
+		snowball.transform.position = course._hoops[0].transform.position;
+		Play.Do("wait 1");
+		Object.Destroy(snowball);
 		float time = Play.Game.cp_timeleft;
 		Play.Do("hold LeftArrow 88", "wait 120");
 		Assert.InRange(Play.Game.cp_timeleft, time - 2.5f, time - 1.5f);	// 7 s gone, 5 s added

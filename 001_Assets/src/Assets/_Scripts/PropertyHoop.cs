@@ -84,7 +84,6 @@ public class PropertyHoop : MonoBehaviour {
 	public void OnTriggerEnter(Collider col)
 	{
 		if(isHit) return;;
-		isHit = true;
 
 		GameObject go = col.gameObject;
 
@@ -93,6 +92,7 @@ public class PropertyHoop : MonoBehaviour {
 			PlayerControl pl = go.GetComponent("PlayerControl") as PlayerControl;
 			if(pl)
 			{
+				isHit = true;
 				GAME.hit_hoop(hoop2IX, addTime);
 			}
 		}

@@ -89,9 +89,11 @@ public class OpenFeintAndroid {
 
 	public static void UnlockAchievement(string acheivementid){
 		if (IsEnabled()) {
-			jvalue[] args = new jvalue[1];
+			jvalue[] args = new jvalue[2];
 			args[0] = new jvalue();
 			args[0].l = AndroidJNI.NewStringUTF(acheivementid);
+			args[1] = new jvalue();
+			args[1].z = true;
 			AndroidJNI.CallVoidMethod(unityApp, ptr_postAchievement, args);
 			OFLog("UnlockAchievement :" + acheivementid);
 		}
